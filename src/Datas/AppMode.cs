@@ -18,6 +18,11 @@ namespace CellSelect.Datas
         /// <summary>
         /// ユーザ
         /// </summary>
-        User
+        User,
+
+        /// <summary>
+        /// 販売
+        /// </summary>
+        Sales
     }
 }

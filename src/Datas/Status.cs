@@ -5,88 +5,6 @@ using System.Threading;
 namespace CellSelect.Datas
 {
     /// <summary>
-    /// 海図購入画面 操作モード
-    /// </summary>
-    public enum OperationMode
-    {
-        /// <summary>
-        /// なし
-        /// </summary>
-        Nop,
-        /// <summary>
-        /// ビューするだけ
-        /// </summary>
-        Invalid,
-        /// <summary>
-        /// 発注できる
-        /// </summary>
-        Edit
-    }
-
-    /// <summary>
-    /// 海図購入画面 表示モード
-    /// </summary>
-    public enum CellSelectMode
-    {
-        /// <summary>
-        /// Only List mode returns the search word and the stored country from Status.
-        /// </summary>
-        Map,
-        List
-    }
-
-    public enum AppMode
-    {
-        User,
-        Agency,
-        Association
-    }
-
-    public enum OrderMode
-    {
-        Nop,
-        CellOrder,
-        LicenseConfirm,
-        LicenseChange,
-        LicenseDelete
-    }
-
-    /// <summary>
-    /// フォントサイズ種別
-    /// </summary>
-    public enum FontSizeType
-    {
-        /// <summary>
-        /// 中
-        /// </summary>
-        Middle,
-        /// <summary>
-        /// 大
-        /// </summary>
-        Large
-    }
-
-    /// <summary>
-    /// 地図種別
-    /// </summary>
-    public enum BaseMapType
-    {
-        /// <summary>
-        /// シェープファイル
-        /// </summary>
-        Shapefile,
-        /// <summary>
-        /// 地理院地図
-        /// </summary>
-        GsiMaps,
-        /// <summary>
-        /// オープンストリートマップ
-        /// </summary>
-        OpenStreetMap
-    };
-
-
-    /// <summary>
     /// Screen state. Lists and the cell dictionary start empty, but LayerVisibleList is null until
     /// assigned, and level visibility checks index into it.
     /// </summary>
@@ -112,12 +30,12 @@ namespace CellSelect.Datas
             get
             {
                 // User mode always gives "JP", whatever was stored. Other modes return the stored
-                // name only in List mode with OperationMode.Nop, and null otherwise.
+                // name only in List mode with OperationMode.CellSelect, and null otherwise.
                 if (AppMode == AppMode.User)
                 {
                     return "JP";
                 }
-                if (CellSelectMode == CellSelectMode.List && OperationMode == OperationMode.Nop)
+                if (CellSelectMode == CellSelectMode.List && OperationMode == OperationMode.CellSelect)
                 {
                     return _countryName;
                 }
@@ -127,7 +45,7 @@ namespace CellSelect.Datas
                 }
             }
             // Stored even when the getter ignores it, so the value comes back once the mode
-            // returns to List with Nop.
+            // returns to List with CellSelect.
             set
             {
                 _countryName = value;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using CellSelect.Properties;
 using DotSpatial.Topology;
+using Point = System.Drawing.Point;
 
 namespace CellSelect.BaseLayer.Tiling
 {

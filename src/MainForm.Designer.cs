@@ -1203,6 +1203,7 @@ namespace CellSelect
             this.importCellSelectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importChartNaviListToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importCellPermitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.inputPurchasedCellToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importRouteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importRouteNssysToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importRoutePCStudioAlphaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1947,7 +1948,8 @@ namespace CellSelect
             this.importOrderToolStripMenuItem,
             this.importCellSelectToolStripMenuItem,
             this.importChartNaviListToolStripMenuItem,
-            this.importCellPermitToolStripMenuItem});
+            this.importCellPermitToolStripMenuItem,
+            this.inputPurchasedCellToolStripMenuItem});
             this.importCellToolStripMenuItem.Name = "importCellToolStripMenuItem";
             resources.ApplyResources(this.importCellToolStripMenuItem, "importCellToolStripMenuItem");
             // 
@@ -1980,6 +1982,12 @@ namespace CellSelect
             this.importCellPermitToolStripMenuItem.Name = "importCellPermitToolStripMenuItem";
             resources.ApplyResources(this.importCellPermitToolStripMenuItem, "importCellPermitToolStripMenuItem");
             this.importCellPermitToolStripMenuItem.Click += new System.EventHandler(this.importCellPermitToolStripMenuItem_Click);
+            // 
+            // inputPurchasedCellToolStripMenuItem
+            // 
+            this.inputPurchasedCellToolStripMenuItem.Name = "inputPurchasedCellToolStripMenuItem";
+            resources.ApplyResources(this.inputPurchasedCellToolStripMenuItem, "inputPurchasedCellToolStripMenuItem");
+            this.inputPurchasedCellToolStripMenuItem.Click += new System.EventHandler(this.inputPurchasedCellToolStripMenuItem_Click);
             // 
             // importRouteToolStripMenuItem
             // 
@@ -2473,6 +2481,7 @@ namespace CellSelect
         private ToolStripMenuItem importCellSelectToolStripMenuItem;
         private ToolStripMenuItem importChartNaviListToolStripMenuItem;
         private ToolStripMenuItem importCellPermitToolStripMenuItem;
+        private ToolStripMenuItem inputPurchasedCellToolStripMenuItem;
         private ToolStripMenuItem importRouteNssysToolStripMenuItem;
         private ToolStripMenuItem importRoutePCStudioAlphaToolStripMenuItem;
         private ToolStripMenuItem exportCellListToolStripMenuItem;

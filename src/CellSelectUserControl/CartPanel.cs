@@ -214,17 +214,15 @@ namespace CellSelect.CellSelectUserControl
         private void outputOrderButton_Click(object sender, EventArgs e)
         {
             this._business.Export(
-                forceSaveOrderInfo: false,
-                validate: true,
-                isFileMenu: false);
+                isFileMenu: false,
+                isDisplayGuide: true);
         }
 
         private void outputCellSelectSheetButton_Click(object sender, EventArgs e)
         {
             this._business.Export(
-                forceSaveOrderInfo: false,
-                validate: true,
-                isFileMenu: false);
+                isFileMenu: false,
+                isDisplayGuide: true);
         }
 
         public bool ValidateOrderInfo(bool isFileMenu)

@@ -1,6 +1,7 @@
 using DotSpatial.Controls;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CellSelect.CellSelectUserControl;
 using CellSelect.Datas;
 using CellSelect.Util;
@@ -112,6 +113,29 @@ namespace CellSelect.Business.ModeSelect
         }
 
         #region Public
+
+        /// <summary>
+        /// 表示中の詳細レベルのセルのうち、ルートと交差または接するセルを検索する
+        /// </summary>
+        public void SearchCells()
+        {
+            IFeatureLayer fl = _mainBusiness.Map.Layers[_mainBusiness.DrawLineLayerIndex] as IFeatureLayer;
+            Shape routeShape = new Shape(DotSpatial.Topology.FeatureType.Line);
+            routeShape.AddPart(fl.DataSet.Features[0].Coordinates, CoordinateType.Regular);
+
+            List<string> searchedCellNameList = new List<string>();
+            foreach (Feature feature in _mainBusiness.CellLayerBusiness.Layer.FeatureSet.Features)
+            {
+                int cellLevel = Int32.Parse(feature.DataRow["CellLevel"] as string);
+                if (_mainBusiness.Status.LayerVisibleList[cellLevel - 1]
+                    && routeShape.Range.Intersects(feature.ToShape()))
+                {
+                    searchedCellNameList.Add(feature.DataRow["CellName"] as string);
+                }
+            }
+
+            _mainBusiness.UpdateSearchedCellList(searchedCellNameList.Distinct().ToList(), true);
+        }
 
         public void RestartCreateRoute()
         {

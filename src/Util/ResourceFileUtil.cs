@@ -102,9 +102,12 @@ namespace CellSelect.Util
             return Path.Combine(getInstallFolderPath(), CellSelectConstants.FOLDER_PATH_RESOURCE);
         }
 
+        /// <summary>
+        /// インストールフォルダ（実行ファイルのフォルダ）
+        /// </summary>
         private static string getInstallFolderPath()
         {
-            return Path.GetDirectoryName(typeof(ResourceFileUtil).Assembly.Location);
+            return AppDomain.CurrentDomain.BaseDirectory;
         }
     }
 }

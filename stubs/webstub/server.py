@@ -3,7 +3,7 @@
 #    http_proxy=http://localhost:PORT, so proxy-style absolute request lines are accepted),
 #    answered from places.txt;
 #  - the update server (CELLDATAURL_JP/EN = http://localhost:PORT/update/jp|en): VERSION.txt,
-#    update.zip (built at start from src/Resources), installer_jp.zip and installer_en.zip;
+#    update_N.zip (built at start from src/Resources), installer_jp_*.zip and installer_en_*.zip;
 #  - the GSI and OSM tile servers (/tiles/gsi|osm/{z}/{x}/{y}.png): a plain 256x256 PNG per map.
 # Usage: python3 stubs/webstub/server.py [PORT]   (or WEBSTUB_PORT; default 8765)
 import io, os, struct, sys, zipfile, zlib
@@ -79,9 +79,9 @@ INSTALLER = make_zip([('Install_CellSelect.exe',
                        b'webstub: stand-in for the CellSelect installer; not a program.\n')])
 UPDATE_FILES = {
     'VERSION.txt': ('%d\r\n%d\r\n' % (APP, CELL + 1)).encode(),
-    'update.zip': make_update(APP, CELL + 1),
-    'installer_jp.zip': INSTALLER,
-    'installer_en.zip': INSTALLER,
+    'update': make_update(APP, CELL + 1),
+    'installer_jp': INSTALLER,
+    'installer_en': INSTALLER,
 }
 TILES = {'gsi': make_png((200, 230, 200), (120, 150, 120)),
          'osm': make_png((242, 239, 233), (150, 140, 130))}
@@ -99,8 +99,10 @@ class Handler(BaseHTTPRequestHandler):
                 xml += ('<candidate><address>%s</address><longitude>%s</longitude>'
                         '<latitude>%s</latitude></candidate>' % (escape(a), lon, lat))
             self.send(xml.encode() + b'</results>\n', 'text/xml; charset=UTF-8')
-        elif len(p) == 3 and p[0] == 'update' and p[2] in UPDATE_FILES:
-            self.send(UPDATE_FILES[p[2]], 'text/plain' if p[2].endswith('.txt') else 'application/zip')
+        elif len(p) == 3 and p[0] == 'update' and any(p[2] == k or p[2].startswith(k + '_') for k in UPDATE_FILES):
+            # SetEnv.dat の名前: update_{0}.zip, installer_jp_user_{0}.zip など
+            k = next(k for k in UPDATE_FILES if p[2] == k or p[2].startswith(k + '_'))
+            self.send(UPDATE_FILES[k], 'text/plain' if k.endswith('.txt') else 'application/zip')
         elif len(p) == 5 and p[0] == 'tiles' and p[1] in TILES and p[4].endswith('.png'):
             self.send(TILES[p[1]], 'image/png')
         else:

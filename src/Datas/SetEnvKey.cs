@@ -36,6 +36,11 @@ namespace CellSelect.Datas
         public const string InstallerJpAssociationFileName = "INSTALLER_JP_ASSOCIATION_FILENAME";
         public const string InstallerEnUserFileName = "INSTALLER_EN_USER_FILENAME";
         public const string InstallerEnAgencyFileName = "INSTALLER_EN_AGENCY_FILENAME";
+        /// <summary>
+        /// 背景地図タイルの URL テンプレート（{z}/{x}/{y}）
+        /// </summary>
+        public const string GsiMapsUrl = "GSIMAPS_URL";
+        public const string OsmUrl = "OSM_URL";
     }
 
     /// <summary>

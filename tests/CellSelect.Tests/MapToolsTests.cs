@@ -1,5 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
+using CellSelect.BaseLayer;
+using CellSelect.Datas;
 using CellSelect.Functions;
 using DotSpatial.Controls;
 using DotSpatial.Data;
@@ -97,6 +99,26 @@ namespace CellSelect.Tests
             Assert.Equal(200, view.Width, 6);
             Assert.False(function.Enabled);
             Assert.Equal(1, deactivated);
+        }
+    
+        [Fact]
+        public void BaseMapSwitchKeepsTheLayerIndexes()
+        {
+            var map = new TestMap();
+            var changer = new BaseLayerChanger(map, BaseMapType.Shapefile);
+            int index = map.Layers.Count;
+            var line = map.Layers.Add(new FeatureSet(FeatureType.Line));
+            var world = (Layer)map.Layers[0];
+            Assert.NotEmpty(((IFeatureLayer)world).DataSet.Features);
+            Assert.True(world.IsVisible);
+
+            changer.ChangeBaseMap(BaseMapType.GsiMaps);
+            Assert.False(world.IsVisible);
+            changer.ChangeBaseMap(BaseMapType.Shapefile);
+
+            Assert.Equal(index + 1, map.Layers.Count);
+            Assert.Same(line, map.Layers[index]);
+            Assert.True(world.IsVisible);
         }
     }
 }

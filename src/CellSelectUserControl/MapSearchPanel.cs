@@ -1,7 +1,6 @@
 using CellSelect.Business;
 using CellSelect.Business.ModeSelect;
 using CellSelect.Datas;
-using CellSelect.Util.DisplayFormatter;
 using System;
 using System.Windows.Forms;
 

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using CellSelect.Datas;
 using CellSelect.Business;
-using CellSelect.Business.Common;
 
 namespace CellSelect.CellSelectUserControl
 {

@@ -1,14 +1,11 @@
 using CellSelect.CellSelectUserControl;
-using CellSelect.Entity;
 using CellSelect.Message;
-using CellSelect.Model;
 using CellSelect.Util;
 using DotSpatial.Data;
 using DotSpatial.Topology;
 using System.Windows.Forms;
 
 using DotSpatial.Projections;
-using CellSelect.Model.Map;
 using System.Drawing.Drawing2D;
 
 namespace CellSelect.Business.ModeSelect

@@ -82,10 +82,8 @@ namespace DotSpatial.Controls
     {
         public GeoMouseArgs(MouseEventArgs e, IMap map) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
         {
-            Map = map;
             GeographicLocation = map.PixelToProj(e.Location);
         }
-        public IMap Map { get; }
         public Coordinate GeographicLocation { get; }
     }
 
@@ -103,7 +101,7 @@ namespace DotSpatial.Controls
         /// <summary>YieldStyle は None のまま。</summary>
         public MapFunction(IMap inMap) { Map = inMap; }
 
-        public IMap Map { get; set; }
+        public IMap Map { get; }
         public string Name { get; set; }
         public bool Enabled { get; protected set; }
         public YieldStyles YieldStyle { get; set; }
@@ -189,7 +187,6 @@ namespace DotSpatial.Controls
         Cursor Cursor { get; set; }
         bool IsBusy { get; set; }
         Rectangle ClientRectangle { get; }
-        int Width { get; }
         int Height { get; }
         List<IMapFunction> MapFunctions { get; }
         Extent ViewExtents { get; set; }

@@ -120,11 +120,16 @@ namespace DotSpatial.Symbology
         internal List<IFeatureCategory> Categories;
         readonly Dictionary<int, IFeatureCategory> _categoryOf = new Dictionary<int, IFeatureCategory>();
         readonly HashSet<int> _hidden = new HashSet<int>();
+        List<HashSet<DataRow>> _matches;
 
         protected FeatureLayer(IFeatureSet featureSet, IFeatureCategory category)
         {
             FeatureSet = featureSet;
             Categories = new List<IFeatureCategory> { category };
+            // 行の追加・変更・削除で一致結果を捨てる
+            featureSet.DataTable.RowChanged += (s, e) => _matches = null;
+            featureSet.DataTable.RowDeleted += (s, e) => _matches = null;
+            featureSet.DataTable.TableCleared += (s, e) => _matches = null;
         }
 
         public IFeatureSet DataSet => FeatureSet;
@@ -150,10 +155,11 @@ namespace DotSpatial.Symbology
         internal void SetCategories(IEnumerable<IFeatureCategory> categories)
         {
             Categories = categories.ToList();
+            _matches = null;
             AssignFastDrawnStates();
         }
 
-        List<HashSet<DataRow>> Matches() => Categories.Select(c => c.FilterExpression == null ? null : new HashSet<DataRow>(FeatureSet.DataTable.Select(c.FilterExpression))).ToList();
+        List<HashSet<DataRow>> Matches() => _matches ?? (_matches = Categories.Select(c => c.FilterExpression == null ? null : new HashSet<DataRow>(FeatureSet.DataTable.Select(c.FilterExpression))).ToList());
 
         IFeatureCategory CategoryOf(int index, IFeature f, List<HashSet<DataRow>> matches)
         {

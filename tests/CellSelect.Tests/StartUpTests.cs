@@ -1,0 +1,34 @@
+using System;
+using System.Globalization;
+using System.IO;
+using CellSelect.Business;
+using CellSelect.Datas;
+using Xunit;
+
+namespace CellSelect.Tests
+{
+    public class StartUpTests
+    {
+        [Theory]
+        [InlineData(AppMode.User, Language.Japanese)]
+        [InlineData(AppMode.Agency, Language.English)]
+        public void StartUp_ShowsTheMainWindowAndSavesTheUserSettingsOnExit(AppMode appMode, Language language)
+        {
+            var old = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            var temp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", temp);
+            try
+            {
+                WebStub.EnsureStarted();
+                var seen = TestApp.Answer(() => new EntryBusiness(appMode, language), TestApp.Usual);
+                Assert.Contains("MainForm", seen);
+                Assert.Equal(language == Language.English ? "en" : "ja", CultureInfo.DefaultThreadCurrentUICulture.Name);
+                Assert.True(File.Exists(Path.Combine(temp, "CellSelect", "UserEnv.dat")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", old);
+            }
+        }
+    }
+}

@@ -21,8 +21,12 @@ namespace CellSelect.Functions
             YieldStyle = YieldStyles.LeftButton | YieldStyles.RightButton;
         }
 
+        /// <summary>
+        /// RectZoom は Activate を直接呼ぶので、ドラッグで地図が動かないようパンやセル選択をここで止める
+        /// </summary>
         protected override void OnActivate()
         {
+            Map.FunctionMode = FunctionMode.None;
             _active = true;
             _dragging = false;
             base.OnActivate();

@@ -98,7 +98,10 @@ namespace DotSpatial.Symbology
 
     public abstract class Layer
     {
-        public bool IsVisible { get; set; } = true;
+        bool _isVisible = true;
+        /// <summary>表示や記号の変更で地図を描き直す（DotSpatial はレイヤーの変更で再描画する）。</summary>
+        internal Action Changed;
+        public bool IsVisible { get => _isVisible; set { _isVisible = value; Changed?.Invoke(); } }
         public ProjectionInfo Projection { get; set; }
         public string LegendText { get; set; }
 
@@ -157,6 +160,7 @@ namespace DotSpatial.Symbology
             Categories = categories.ToList();
             _matches = null;
             AssignFastDrawnStates();
+            Changed?.Invoke();
         }
 
         List<HashSet<DataRow>> Matches() => _matches ?? (_matches = Categories.Select(c => c.FilterExpression == null ? null : new HashSet<DataRow>(FeatureSet.DataTable.Select(c.FilterExpression))).ToList());

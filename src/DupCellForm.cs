@@ -204,6 +204,10 @@ namespace CellSelect
                 _business.AllRemoveSelectCell();
                 _business.UpdateMainForm();
             }
+            // 表示中のページのチェックも合わせる（全選択しても「このセルを注文する」が外れたままだった）
+            OrderCheckBox.CheckedChanged -= new System.EventHandler(this.OrderCheckBox_CheckedChanged);
+            OrderCheckBox.Checked = OrderAllCheckBox.Checked;
+            OrderCheckBox.CheckedChanged += new System.EventHandler(this.OrderCheckBox_CheckedChanged);
         }
         /// <summary>
         /// ズームインボタンで地図をズームイン

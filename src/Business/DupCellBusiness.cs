@@ -196,7 +196,7 @@ namespace CellSelect.Business
 
         /// <summary>
         /// Both sides grow by the factor times the size. For width 10, level 3 or lower gives 20,
-        /// level 4 gives 30 and level 5 gives 34.
+        /// level 4 gives 30 and levels 5 and 6 give 34.
         /// </summary>
         private Extent expandExtent(Extent extent, int cellLevel)
         {
@@ -212,7 +212,7 @@ namespace CellSelect.Business
                 ret.CopyFrom(extent);
                 ret.ExpandBy(ret.Width * 1.0, ret.Height * 1.0);
             }
-            else if (cellLevel == 5)
+            else if (cellLevel >= 5) // 停泊（レベル 6）も 5 と同じに広げる（== 5 では空の範囲になり、セルへ移動しなかった）
             {
                 ret.CopyFrom(extent);
                 ret.ExpandBy(ret.Width * 1.2, ret.Height * 1.2);

@@ -99,7 +99,8 @@ namespace CellSelect.Functions
 
                         // Cells that the status business reports as hidden are left out of the
                         // result.
-                        if (_cellStatusBusiness.IsVisibleOnMap(dataSetName))
+                        // パックは構成セルごとに同じ CellName の矩形を持つので、名前は一度だけ数える
+                        if (_cellStatusBusiness.IsVisibleOnMap(dataSetName) && !datasetNameList.Contains(dataSetName))
                         {
                             datasetNameList.Add(dataSetName);
                         }

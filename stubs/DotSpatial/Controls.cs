@@ -59,7 +59,7 @@ namespace DotSpatial.Controls
 
         public void SuspendEvents() { }
         public void ResumeEvents() { }
-        protected override void InsertItem(int index, IMapLayer item) { base.InsertItem(index, item); _map.Invalidate(); }
+        protected override void InsertItem(int index, IMapLayer item) { base.InsertItem(index, item); if (item is Layer l) l.Changed = _map.Invalidate; _map.Invalidate(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); _map.Invalidate(); }
     }
 

@@ -101,6 +101,8 @@ namespace DotSpatial.Symbology
         public bool IsVisible { get; set; } = true;
         public ProjectionInfo Projection { get; set; }
         public string LegendText { get; set; }
+        /// <summary>表示が変わったとき地図に描き直させる（実物は ItemChanged で地図が再描画する）。</summary>
+        internal Action Changed;
 
         /// <summary>地図座標からクライアント座標への変換 toPixel で描く。</summary>
         internal abstract void Draw(Graphics g, Func<Coordinate, PointF> toPixel);
@@ -157,6 +159,7 @@ namespace DotSpatial.Symbology
             Categories = categories.ToList();
             _matches = null;
             AssignFastDrawnStates();
+            Changed?.Invoke();
         }
 
         List<HashSet<DataRow>> Matches() => _matches ?? (_matches = Categories.Select(c => c.FilterExpression == null ? null : new HashSet<DataRow>(FeatureSet.DataTable.Select(c.FilterExpression))).ToList());

@@ -60,7 +60,8 @@ namespace CellSelect.Business.ModeSelect
                         cell.CellName.Contains(fixedSearchWord)
                         ||
                         (storage.TitleDictionary.ContainsKey(cell.DataSetName)
-                            && storage.TitleDictionary[cell.DataSetName].GetTitle().ToUpperInvariant().Contains(fixedSearchWord))
+                            // 語と同じく半角大文字にして比べる（全角カタカナの語は半角になるため、タイトルのカタカナにも当たるように）
+                            && StringUtil.ToHankakuUpperCase(storage.TitleDictionary[cell.DataSetName].GetTitle()).Contains(fixedSearchWord))
                       )
                 .OrderBy(cell => cell.CellName)
                 .Where(e => string.IsNullOrEmpty(status.CountryNameByListSelectMode) || e.Country.Equals(status.CountryNameByListSelectMode))

@@ -132,6 +132,12 @@ namespace CellSelect.Tests
             Assert.Equal("JP5CHBA1 JP5KSRZ1 JP5YKHM1", Found());
             Assert.Equal(3, biz.Status.SelectedCellList.Count);
 
+            route.StartDeleteVertex();
+            Mouse("Move", 139.90, 35.38);
+            Click(139.90, 35.38);                                      // 中の頂点を消すと川崎を通る
+            route.SearchCells();
+            Assert.Equal("JP5CHBA1 JP5KWSK1 JP5YKHM1", Found());
+
             TestApp.Answer(route.RestartCreateRoute, TestApp.Usual);
             Assert.Equal("", Found());
             Click(139.65, 35.42);

@@ -11,7 +11,7 @@ namespace CellSelect.Tests
     {
         [Theory]
         [InlineData(AppMode.User, Language.Japanese)]
-        [InlineData(AppMode.Agency, Language.English)]
+        [InlineData(AppMode.Sales, Language.English)]
         public void StartUp_ShowsTheMainWindowAndSavesTheUserSettingsOnExit(AppMode appMode, Language language)
         {
             var old = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
@@ -19,11 +19,16 @@ namespace CellSelect.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", temp);
             try
             {
+                // User mode reads these settings back; the online check (after the main window, in
+                // every mode but Sales) is switched off so that no question comes after the exit.
+                Directory.CreateDirectory(Path.Combine(temp, "CellSelect"));
+                File.WriteAllLines(Path.Combine(temp, "CellSelect", "UserEnv.dat"), new[] { "AvoidConfirmUpdate,1", "FontSizeType,L" });
                 WebStub.EnsureStarted();
                 var seen = TestApp.Answer(() => new EntryBusiness(appMode, language), TestApp.Usual);
                 Assert.Contains("MainForm", seen);
                 Assert.Equal(language == Language.English ? "en" : "ja", CultureInfo.DefaultThreadCurrentUICulture.Name);
-                Assert.True(File.Exists(Path.Combine(temp, "CellSelect", "UserEnv.dat")));
+                Assert.Contains(appMode == AppMode.User ? "FontSizeType,L" : "FontSizeType,M",
+                    File.ReadAllLines(Path.Combine(temp, "CellSelect", "UserEnv.dat")));
             }
             finally
             {

@@ -22,16 +22,11 @@ namespace CellSelect.Tests
             var dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "stubs", "webstub", "server.py")))
                 dir = Path.GetDirectoryName(dir);
-            _server = Process.Start(new ProcessStartInfo("python3", Path.Combine(dir, "stubs", "webstub", "server.py") + " 8765")
+            // Its log goes to /dev/null: a pipe read by this process would keep the test host alive.
+            _server = Process.Start(new ProcessStartInfo("sh", "-c 'exec python3 \"$0\" 8765 > /dev/null 2>&1' " + Path.Combine(dir, "stubs", "webstub", "server.py"))
             {
                 UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
             });
-            _server.OutputDataReceived += (s, e) => { };
-            _server.ErrorDataReceived += (s, e) => { };
-            _server.BeginOutputReadLine();
-            _server.BeginErrorReadLine();
             AppDomain.CurrentDomain.ProcessExit += (s, e) => _server.Kill();
             for (int i = 0; i < 50 && !isListening(); i++)
                 Thread.Sleep(100);

@@ -113,9 +113,9 @@ namespace CellSelect.Business
             IList<string> selectedCellList = new List<string>();
             foreach (var index in checkedIndexList)
             {
-                // The indices must refer to rows from the latest UpdatePanelView, because
-                // _cellListAtCartListView is replaced on each update.
-                selectedCellList.Add(this._cellListAtCartListView[index].CellName);
+                // The indices are grid row positions, which differ from _cellListAtCartListView
+                // once the user sorts the grid by a column header, so the name is read from the row.
+                selectedCellList.Add((string)this._panel.cellListInTheCartDataGridView.Rows[index].Cells[1].Value);
             }
             this._mainBusiness.ChangeSelectedCells(selectedCellList);
         }

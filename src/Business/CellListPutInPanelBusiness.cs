@@ -123,12 +123,14 @@ namespace CellSelect.Business
         public void ChangeSelect(IList<int> checkedIndexList)
         {
             // The checked indexes replace the whole selection, so an unchecked row falls out of
-            // it. An index past the list count throws ArgumentOutOfRangeException.
+            // it. They are grid row positions, which differ from list order once the user sorts
+            // the grid by a column header, so the name is read from the grid row. A row that Mono
+            // is still filling (it raises the tick before the name is set) is in list order.
             var cellNameList = new List<string>();
 
             foreach (var i in checkedIndexList)
             {
-                cellNameList.Add(_cellListAtCellListView[i].CellName);
+                cellNameList.Add((string)_panel.cellListDataGridView.Rows[i].Cells[1].Value ?? _cellListAtCellListView[i].CellName);
             }
 
             _mainBusiness.ChangeSelectedCells(cellNameList);
@@ -255,12 +257,11 @@ namespace CellSelect.Business
         /// <param name="index"></param>
         public void RemoveAtSearchedCell(int index)
         {
-            // Does nothing in List mode. The cell is looked up before removal, while the index
-            // still matches the list.
+            // Does nothing in List mode. The cell is read from the grid row before removal (the
+            // grid may be sorted, so the index need not match the list).
             if (_mainBusiness.Status.CellSelectMode != CellSelectMode.List)
             {
-                var cellInfo = _cellListAtCellListView[index];
-                _mainBusiness.RemoveAtSearchedCell(cellInfo.CellName);
+                _mainBusiness.RemoveAtSearchedCell((string)_panel.cellListDataGridView.Rows[index].Cells[1].Value);
 
                 // The row count is read after the removal. The same index now points at the next
                 // row, or at the last row if the removed one was last. Nothing is selected when

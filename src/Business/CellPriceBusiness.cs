@@ -73,8 +73,8 @@ namespace CellSelect.Business
             {
                 cellSize = _storage.CellSizeDictionary[cell.DataSetName].CellSizeInfo;
             }
-            // 大体みんな空文字列で帰ってくる。サイズの価格行がなければ空文字列の行を使う
-            if (!cellPrice.Where(i => i.CellSize == cellSize).Any())
+            // 大体みんな空文字列で帰ってくる。その機関区分にサイズの価格行がなければ空文字列の行を使う
+            if (!cellPrice.Where(i => i.InstitutionFlag == educational && i.CellSize == cellSize).Any())
             {
                 if (!string.IsNullOrEmpty(cellSize))
                 {

@@ -529,7 +529,7 @@ namespace CellSelect.CellSelectUserControl
         private System.Windows.Forms.Button outputOrderButton;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Panel cellListInTheCartPanel;
-        private System.Windows.Forms.DataGridView cellListInTheCartDataGridView;
+        public System.Windows.Forms.DataGridView cellListInTheCartDataGridView;
         private System.Windows.Forms.Panel CellListInTheCartFooterPanel;
         private System.Windows.Forms.Button checkCancelButton;
         private System.Windows.Forms.CheckBox checkAllCellCheckBox;

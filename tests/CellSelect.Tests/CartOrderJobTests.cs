@@ -98,5 +98,86 @@ namespace CellSelect.Tests
             Assert.Equal("2", mf.cellCountOfCartLabel.Text);
             Assert.Equal("9,900", mf.cellPriceOfCartLabel.Text);
         }
+
+        [Fact]
+        public void Cart_PricesByCountryAndLevel_RemovesTheTickedCells_RepricesForPeriodAndInstitution()
+        {
+            var m = StartWithCart(AppMode.Agency, "JP1TKY00", "JP5TKYO1", "JP6SPYK1", "JP6SPYK2", "KR5PUSN1");
+            var mf = (MainForm)F(m, "_mf");
+            Click(mf, "cartConfirmButton");
+            var p = ((CartPanelBusiness)F(m, "_cartPanelBusiness")).Panel;
+            var grid = p.cellListInTheCartDataGridView;
+            Func<string> prices = () => string.Join(" ", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + "=" + r.Cells[3].Value));
+            Func<string> breakdown = () => string.Join(" ", p.orderCellInfoBottomPanel.Controls.OfType<Label>().Select(l => l.Text));
+            // 12 months: the special pack's two cells cost one set price (4500) in the JP total.
+            Assert.Equal("JP1TKY00=3,000 JP5TKYO1=6,000 JP6SPYK1=－ JP6SPYK2=－ KR5PUSN1=3,600", prices());
+            Assert.Equal(string.Join(" ", "日本 4 セル 13,500 円", "韓国 1 セル 3,600 円", "合計 5 セル 17,100 円", "(税込   18,810 円)"), breakdown());
+            Assert.Equal("1 0 0 0 1 2", string.Join(" ", p.orderCellBreakDownDataGridView.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value)));
+            // Removing with nothing ticked removes nothing.
+            Click(p, "checkCancelButton");
+            Assert.Equal(5, grid.RowCount);
+
+            p.licenseIdTextBox.Text = "L01";
+            p.contractPeriodOfOrderComboBox.SelectedItem = "3";
+            p.institutionCheckBox.Checked = true;
+            // Educational rows where the country has them (KR has none, so its general price).
+            Assert.Equal("JP1TKY00=500 JP5TKYO1=1,000 JP6SPYK1=－ JP6SPYK2=－ KR5PUSN1=1,200", prices());
+            Assert.Equal("L01", m.Status.LicenseInfo.LicenseID);
+
+            // The grid sorted by name (descending): the first row is KR5PUSN1.
+            grid.Sort(grid.Columns[1], ListSortDirection.Descending);
+            grid.Rows[0].Cells[0].Value = true;
+            Click(p, "checkCancelButton");
+            Assert.Equal(new[] { "JP1TKY00", "JP5TKYO1", "JP6SPYK1", "JP6SPYK2" }, m.Status.CartCellList.OrderBy(s => s));
+            grid.CurrentCell = grid[1, 0];
+            ((CheckBox)F(p, "checkAllCellCheckBox")).Checked = true;
+            Assert.Equal(4, m.Status.SelectedCellList.Count);
+
+            Click(p, "backToCellSelectButton");
+            Assert.Equal(OperationMode.CellSelect, m.Status.OperationMode);
+            Assert.Empty(m.Status.SelectedCellList);
+            // 3 months, educational: 500 + 1000 + set 1500, plus 10% tax.
+            Assert.Equal("3", mf.contractPeriodOfCartComboBox.Text);
+            Assert.Equal("4", mf.cellCountOfCartLabel.Text);
+            Assert.Equal("3,300", mf.cellPriceOfCartLabel.Text);
+        }
+
+        [Fact]
+        public void OrderExport_CartButtonWritesTheOrderXmlAndShowsTheGuide_UserModeGoesToTheCellSelectSheet()
+        {
+            var dir = Temp();
+            var m = TestApp.Start(AppMode.Agency);
+            var mf = (MainForm)F(m, "_mf");
+            // The Order menu with an empty cart.
+            Assert.Equal(new[] { CartPanelStrings.MsgCartCountError }, TestApp.Answer(() => Click(mf, "exportOrderOrCellSelectToolStripMenuItem"), OK));
+
+            m.UpdateSearchedCellList(new List<string> { "JP1TKY00", "JP4PACK0", "KR5PUSN1" }, true);
+            ((CellListPutInPanelBusiness)F(m, "_cellListPutInPanelBusiness")).AddToCart();
+            Click(mf, "cartConfirmButton");
+            var p = ((CartPanelBusiness)F(m, "_cartPanelBusiness")).Panel;
+            Assert.Equal(new[] { CartPanelStrings.MsgLicenseIdEmptyError }, TestApp.Answer(() => Click(p, "outputOrderButton"), OK));
+            p.licenseIdTextBox.Text = "L01";
+            var path = Path.Combine(dir, "L01.xml");
+            Assert.Equal(new[] { "DialogForm", "OrderGuideForm" }, TestApp.Answer(() => Click(p, "outputOrderButton"), Type(path), OK));
+            var xml = System.Xml.Linq.XDocument.Load(path).Root;
+            Assert.Equal("L01 12 JP1TKY00 JP4KEIY1 JP4KEIY2 KR5PUSN1", string.Join(" ", xml.Elements().Select(e => e.Value)));
+
+            // User mode: the foreign cell is only noted and the sheet (.xls) is offered; writing it
+            // needs Excel (COM), which Mono lacks, so the dialog is cancelled here.
+            m = StartWithCart(AppMode.User, "JP1TKY00", "KR5PUSN1");
+            Click((MainForm)F(m, "_mf"), "cartConfirmButton");
+            p = ((CartPanelBusiness)F(m, "_cartPanelBusiness")).Panel;
+            p.licenseIdTextBox.Text = "U01";
+            string offered = null;
+            var seen = TestApp.Answer(() => Click(p, "outputCellSelectSheetButton"), OK, f =>
+            {
+                offered = ((ComboBox)F(F(f, "owner"), "fileNameComboBox")).Text;
+                return DialogResult.Cancel;
+            });
+            Assert.Equal(new[] { CartPanelStrings.MsgCartInForeignCell, "DialogForm" }, seen);
+            Assert.Equal("U01_" + DateTime.Today.ToString("yyMMdd") + ".xls", offered);
+            // The step after a written sheet: the user order guide.
+            Assert.Equal(new[] { "OrderGuideForUserForm" }, TestApp.Answer(() => ((CartPanelBusiness)F(m, "_cartPanelBusiness")).OrderGuideOpen(Path.Combine(dir, "U01.xls")), OK));
+        }
     }
 }

@@ -1837,12 +1837,13 @@ namespace CellSelect.Business
                 {
                     deleteCell = true;
                 }
-                status.SelectedCellList = status.SelectedCellList.Except(purchasedList).ToList();
+                // The normalised list is used, so a pack whose member the permit lists leaves too.
+                status.SelectedCellList = status.SelectedCellList.Except(status.PurchasedCellList).ToList();
 
                 // The same before/after count comparison is applied to the cart. Except also
                 // collapses any duplicate names left in the cart.
                 selectCount = status.CartCellList.Count();
-                status.CartCellList = status.CartCellList.Except(purchasedList).ToList();
+                status.CartCellList = status.CartCellList.Except(status.PurchasedCellList).ToList();
                 selectCountend = status.CartCellList.Count();
                 if (selectCount > selectCountend)
                 {

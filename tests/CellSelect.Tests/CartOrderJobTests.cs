@@ -179,5 +179,44 @@ namespace CellSelect.Tests
             // The step after a written sheet: the user order guide.
             Assert.Equal(new[] { "OrderGuideForUserForm" }, TestApp.Answer(() => ((CartPanelBusiness)F(m, "_cartPanelBusiness")).OrderGuideOpen(Path.Combine(dir, "U01.xls")), OK));
         }
+
+        static string Permit(string dir, string name, params string[] lines)
+        {
+            var path = Path.Combine(dir, name);
+            File.WriteAllLines(path, new[] { ":ENC" }.Concat(lines).Concat(new[] { ":ECS" }));
+            return path;
+        }
+
+        [Fact]
+        public void OrderModes_AddFromCalendarOrPermitFiles_NewClearsTheOrder()
+        {
+            var m = StartWithCart(AppMode.Agency, "JP5TKYO1", "JP1TKY00");
+            var mf = (MainForm)F(m, "_mf");
+            // Add order, no permit files: the expiry comes from the calendar (tomorrow is offered).
+            TestApp.Answer(() => Click(mf, "addOrderToolStripMenuItem"), f => DialogResult.No, OK);
+            Assert.Equal(DateTime.Today.AddDays(1), m.Status.ExpirationDate);
+            Assert.Equal(3, m.Status.LicenseInfo.ContractPeriod);
+            Assert.False(mf.contractPeriodOfCartComboBox.Enabled);
+
+            Assert.Equal(new[] { MainFormStrings.MsgConfirmClearCellList }, TestApp.Answer(() => Click(mf, "newOrderToolStripMenuItem"), OK));
+            Assert.Empty(m.Status.CartCellList);
+            Assert.Equal(DateTime.MinValue, m.Status.ExpirationDate);
+            Assert.True(mf.contractPeriodOfCartComboBox.Enabled);
+
+            // Add order from permit files: the expired one is skipped; the purchased cells (a pack
+            // member stands for its pack) leave the cart.
+            m.UpdateSearchedCellList(new List<string> { "JP5TKYO1", "JP1TKY00", "JP2TKYB0", "JP4PACK0" }, true);
+            ((CellListPutInPanelBusiness)F(m, "_cellListPutInPanelBusiness")).AddToCart();
+            var dir = Temp();
+            var exp = DateTime.Today.AddMonths(4);
+            var valid = Permit(dir, "valid.txt", "JP5TKYO1" + exp.ToString("yyyyMMdd") + "0000", "JP4KEIY1" + exp.ToString("yyyyMMdd") + "0000");
+            var expired = Permit(dir, "expired.txt", "JP1TKY0020200101" + "0000");
+            var seen = TestApp.Answer(() => Click(mf, "addOrderToolStripMenuItem"), Yes, Type("\"" + valid + "\" \"" + expired + "\""), Yes, OK);
+            Assert.Equal(new[] { MainFormStrings.MsgConfirmReadCellPermit, "DialogForm", string.Format(MainFormStrings.MsgExpiredCellPermit, expired), MainFormStrings.MsgDeleteByPermitCells }, seen);
+            Assert.Equal(new[] { "JP5TKYO1", "JP4PACK0" }, m.Status.PurchasedCellList);
+            Assert.Equal(new[] { "JP1TKY00", "JP2TKYB0" }, m.Status.CartCellList.OrderBy(s => s));
+            Assert.Equal(exp.AddDays(1).AddMilliseconds(-1), m.Status.ExpirationDate);
+            Assert.Equal(6, m.Status.LicenseInfo.ContractPeriod);
+        }
     }
 }

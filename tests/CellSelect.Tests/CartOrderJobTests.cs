@@ -218,5 +218,42 @@ namespace CellSelect.Tests
             Assert.Equal(exp.AddDays(1).AddMilliseconds(-1), m.Status.ExpirationDate);
             Assert.Equal(6, m.Status.LicenseInfo.ContractPeriod);
         }
+
+        [Fact]
+        public void PriceSettings_EditedPriceIsSavedAsTheUserPriceFile_UsedByTheCartAndReadAtTheNextStart()
+        {
+            var old = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            var temp = Temp();
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", temp);
+            try
+            {
+                var m = StartWithCart(AppMode.Agency, "JP1TKY00");
+                var mf = (MainForm)F(m, "_mf");
+                Assert.Equal("3,300", mf.cellPriceOfCartLabel.Text);
+                TestApp.Answer(() => Click(mf, "settingsCellPriceToolStripMenuItem"), f =>
+                {
+                    // The standard JP row, 12 months. A price that is not a number is not saved.
+                    var grid = (DataGridView)F(f, "PriceDataGridView");
+                    grid.CurrentCell = grid[5, 0];
+                    grid.BeginEdit(false);
+                    grid.EditingControl.Text = "abc";
+                    Click(f, "SaveButton");
+                    Assert.Equal(DialogResult.None, f.DialogResult);
+                    grid.EditingControl.Text = "3300";
+                    Click(f, "SaveButton");
+                    return f.DialogResult;
+                });
+                Assert.True(File.Exists(Path.Combine(temp, "CellSelect", "CellPrice.csv")));
+                Assert.Equal("3,630", mf.cellPriceOfCartLabel.Text);
+
+                var prices = TestApp.Start(AppMode.Agency).Storage.CellPriceDictionary["JP"].CellPriceList;
+                Assert.Equal(new[] { 1000, 1800, 3300 }, prices[0].CellPrices);
+                Assert.Equal(new[] { 500, 900, 1500 }, prices[1].CellPrices);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", old);
+            }
+        }
     }
 }

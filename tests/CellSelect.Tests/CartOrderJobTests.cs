@@ -255,5 +255,43 @@ namespace CellSelect.Tests
                 Environment.SetEnvironmentVariable("XDG_DATA_HOME", old);
             }
         }
+
+        [Fact]
+        public void CellPrice_SizeAndInstitutionFallbacks_PacksAndSpecialSets()
+        {
+            var m = TestApp.Start(AppMode.Agency);
+            var price = new CellPriceBusiness(m.Status, m.Storage);
+            Func<string, int?> of = name => price.GetCellPrice(m.Status.CellDict[name]);
+            m.Status.LicenseInfo.ContractPeriod = 6;
+            // A size with no price row costs the size-less row; a pack or quadrant costs one price.
+            m.Storage.CellSizeDictionary["JP1TKY00"] = new CellSize { DataSetName = "JP1TKY00", CellSizeInfo = "D" };
+            Assert.Equal(new int?[] { 1800, 3600, 1800, 1800, null }, new[] { "JP1TKY00", "JP2TKYB0", "JP4PACK0", "JP3TKWQ0", "JP6SPYK1" }.Select(of));
+            // A special set short of a member: each cell at the unit price.
+            Assert.Equal(1800, price.GetSetCellPrice(new[] { m.Status.CellDict["JP6SPYK1"] }));
+            // Educational: size C has no educational row, so the size-less educational row.
+            m.Status.LicenseInfo.Education = true;
+            Assert.Equal(900, of("JP4TKY01"));
+        }
+
+        [Fact]
+        public void PermitFiles_BadLineChangesNothing_ExpiredKeptOnNoWithoutItsDate_ExpiryDayStillValid()
+        {
+            var m = TestApp.Start(AppMode.Agency);
+            var mf = (MainForm)F(m, "_mf");
+            var dir = Temp();
+            var bad = Permit(dir, "bad.txt", "JP5TK");
+            var seen = TestApp.Answer(() => Click(mf, "addOrderToolStripMenuItem"), Yes, Type(bad), OK);
+            Assert.Equal(CommonStrings.MsgInvalidDataError + "(filename:" + bad + ", line:1)", seen[2]);
+            Assert.Empty(m.Status.PurchasedCellList);
+
+            TestApp.Answer(() => Click(mf, "addOrderToolStripMenuItem"), Yes, Type(Permit(dir, "old.txt", "JP1TKY0020200101")), f => DialogResult.No);
+            Assert.Equal(new[] { "JP1TKY00" }, m.Status.PurchasedCellList);
+            Assert.Equal(DateTime.MinValue, m.Status.ExpirationDate);
+            Assert.True(mf.contractPeriodOfCartComboBox.Enabled);
+
+            TestApp.Answer(() => Click(mf, "addOrderToolStripMenuItem"), Yes, Type(Permit(dir, "today.txt", "JP5TKYO1" + DateTime.Today.ToString("yyyyMMdd"))));
+            Assert.Equal(DateTime.Today.AddDays(1).AddMilliseconds(-1), m.Status.ExpirationDate);
+            Assert.Equal(3, m.Status.LicenseInfo.ContractPeriod);
+        }
     }
 }

@@ -97,6 +97,8 @@ namespace CellSelect.Tests
             // 12 months: 6000 (size B) + 3000, plus 10% tax.
             Assert.Equal("2", mf.cellCountOfCartLabel.Text);
             Assert.Equal("9,900", mf.cellPriceOfCartLabel.Text);
+            mf.contractPeriodOfCartComboBox.SelectedItem = 6;
+            Assert.Equal("5,940", mf.cellPriceOfCartLabel.Text);
         }
 
         [Fact]

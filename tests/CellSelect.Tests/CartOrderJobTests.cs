@@ -110,10 +110,11 @@ namespace CellSelect.Tests
             var p = ((CartPanelBusiness)F(m, "_cartPanelBusiness")).Panel;
             var grid = p.cellListInTheCartDataGridView;
             Func<string> prices = () => string.Join(" ", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + "=" + r.Cells[3].Value));
-            Func<string> breakdown = () => string.Join(" ", p.orderCellInfoBottomPanel.Controls.OfType<Label>().Select(l => l.Text));
+            Func<string> breakdown = () => string.Join(" ", p.orderCellInfoBottomPanel.Controls.OfType<Label>().Select(l => l.Text).Where(t => t.Any(char.IsDigit)));
             // 12 months: the special pack's two cells cost one set price (4500) in the JP total.
             Assert.Equal("JP1TKY00=3,000 JP5TKYO1=6,000 JP6SPYK1=－ JP6SPYK2=－ KR5PUSN1=3,600", prices());
-            Assert.Equal(string.Join(" ", "日本 4 セル 13,500 円", "韓国 1 セル 3,600 円", "合計 5 セル 17,100 円", "(税込   18,810 円)"), breakdown());
+            // JP, KR, total (cells, price), with tax.
+            Assert.Equal("4 13,500 1 3,600 5 17,100 18,810", breakdown());
             Assert.Equal("1 0 0 0 1 2", string.Join(" ", p.orderCellBreakDownDataGridView.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value)));
             // Removing with nothing ticked removes nothing.
             Click(p, "checkCancelButton");

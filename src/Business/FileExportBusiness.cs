@@ -347,12 +347,12 @@ namespace CellSelect.Business
 
             // 拡張子をチェックする。
             chkFile = fileName;
-            // When the extension is not .csv, "..csv" is appended. For example, "a.txt" becomes
-            // "a.txt..csv", and that path is the one written.
+            // When the extension is not .csv, ".csv" is appended (it was "..csv"). For example, "a.txt" becomes
+            // "a.txt.csv", and that path is the one written.
             if (String.Compare(System.IO.Path.GetExtension(chkFile), ".csv", true) != 0)
             {
                 // 拡張子がcsv以外の場合
-                chkFile += "..csv";
+                chkFile += ".csv";
             }
 
             List<string> outputList = new List<string>();

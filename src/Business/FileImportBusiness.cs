@@ -64,7 +64,8 @@ namespace CellSelect.Business
                     //対象外のファイルはスキップ
                     continue;
                 }
-                switch (ext)
+                // The extension test above ignores case, so the switch must too (".TXT" was skipped).
+                switch (ext.ToLower())
                 {
                     case ".txt":
                         #region txtファイル処理
@@ -290,6 +291,7 @@ namespace CellSelect.Business
             #region ログ出力
             // This report goes to the log folder, not to the path used by outPutLastCellImportLog.
             logPath = Path.Combine(LogFile.GetLogFolderPath(), "ImportReport.log");
+            var stdOut = Console.Out;
             StreamWriter sw = new StreamWriter(logPath, false, Encoding.GetEncoding("Shift_JIS"));
             // Console output is redirected to the file, so the WriteLine calls below land in the
             // report.
@@ -306,6 +308,8 @@ namespace CellSelect.Business
             }
             Console.WriteLine();
             sw.Dispose();
+            // Console.Out is given back, or later writes (e.g. an error report) hit the disposed writer.
+            Console.SetOut(stdOut);
             #endregion
             return string.Empty;
         }
@@ -469,13 +473,19 @@ namespace CellSelect.Business
                 {
                     XmlReader reader = null;
                     reader = XmlReader.Create(filePath);
-                    while (reader.Read())
+                    // ReadElementContentAsString already moves to the next node, so Read() is
+                    // called only otherwise (a cellname right after another one was skipped).
+                    while (!reader.EOF)
                     {
                         // LocalName ignores any namespace prefix, so cellname elements are taken
                         // at any depth.
                         if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "cellname")
                         {
                             cellNameList.Add(reader.ReadElementContentAsString());
+                        }
+                        else
+                        {
+                            reader.Read();
                         }
                     }
                 }
@@ -1273,6 +1283,7 @@ namespace CellSelect.Business
             //ログ出力
             logPath = ResourceFileUtil.GetLocalAppCellSelectPath("ImportReport.log");
             // The report is overwritten on every import, in Shift_JIS.
+            var stdOut = Console.Out;
             StreamWriter sw = new StreamWriter(logPath, false, Encoding.GetEncoding("Shift_JIS"));
             Console.SetOut(sw);
             Console.WriteLine(string.Format(LogStrings.MsgFileReadCount, readCount));
@@ -1300,6 +1311,8 @@ namespace CellSelect.Business
             }
             Console.WriteLine();
             sw.Dispose();
+            // Console.Out is given back, or later writes (e.g. an error report) hit the disposed writer.
+            Console.SetOut(stdOut);
         }
         #endregion
     }

@@ -86,8 +86,11 @@ namespace CellSelect.Util
         /// </summary>
         public static string GetLocalAppCellSelectPath(string fileName)
         {
-            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
-                CellSelectConstants.FOLDER_PATH_CELLSELECT, fileName);
+            // The folder is made here, as LogFile does, so the import report can be written on a first run.
+            var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+                CellSelectConstants.FOLDER_PATH_CELLSELECT);
+            Directory.CreateDirectory(folder);
+            return Path.Combine(folder, fileName);
         }
 
         /// <summary>

@@ -668,7 +668,8 @@ namespace CellSelect.Business
                 {
                     var nCellNo = topCellNo + i;
                     var dataNoS = string.Empty;
-                    for (int j = startColNo; j < wSheet.GetLength(1); j++)
+                    // Excel arrays are 1-based, so the last column is GetUpperBound, not GetLength - 1 (its marks were missed).
+                    for (int j = startColNo; j <= wSheet.GetUpperBound(1); j++)
                     {
                         if (wSheet[nCellNo, j] != null)
                         {

@@ -278,10 +278,10 @@ namespace CellSelect.Business
 
             #region カートのセル情報取得
             // Cells shared by several charts occur more than once in okCellList. The Contains test
-            // keeps the cart free of duplicates.
+            // keeps the cart free of duplicates. Purchased cells stay out, as in the other imports.
             foreach (var cell in okCellList)
             {
-                if (_mainBusiness.Status.CartCellList.Contains(cell) == false)
+                if (_mainBusiness.Status.CartCellList.Contains(cell) == false && !_mainBusiness.Status.PurchasedCellList.Contains(cell))
                 {
                     _mainBusiness.Status.CartCellList.Add(cell);
                 }

@@ -95,6 +95,11 @@ namespace CellSelect.Tests
             import(b => b.ImportCellPermit(permit, ref _read, ref _errors, ref _log, true));
             Assert.Equal(new[] { 2, 2 }, new[] { _read, _errors });
             Assert.Equal(new[] { "JP5CHBA1" }, _main.Status.CartCellList);
+
+            var chart = _main.Storage.ChartDataDictionary.Values.First(c => c.CellList.Contains("JP2TKYB0"));
+            import(b => b.ImportChart(file("charts.txt", "JP" + chart.ChartNo), ref _read, ref _errors, ref _log));
+            Assert.DoesNotContain("JP2TKYB0", _main.Status.CartCellList);
+            Assert.Equal(chart.CellList.Count, _main.Status.CartCellList.Count);
         }
 
         [Fact]

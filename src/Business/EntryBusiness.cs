@@ -47,6 +47,8 @@ namespace CellSelect.Business
                     // 読み込みが失敗したら、アプリケーションを終了する
                     MessageBoxUtil.ShowError(errMsg);
                     System.Windows.Forms.Application.Exit();
+                    // Exit() does not stop this constructor before the message loop, so return too.
+                    return;
                 }
                 // ユーザーの環境ファイルからIsUpdatingの設定パラメータを取得する
                 if (storage.UserEnvData.ContainsKey("IsUpdating") &&
@@ -81,7 +83,12 @@ namespace CellSelect.Business
 
             // 各環境データ読み込み
             // （実際に読み込むデータはファイル名やアプリケーション運用状態によって変わる）
-            readEnvFiles(storage, status);
+            // A failed read ends here (the reader showed the file), so no main window opens on
+            // half-read data and the saved user settings are not overwritten.
+            if (!readEnvFiles(storage, status))
+            {
+                return;
+            }
 
             // 初回の場合はユーザー規約の確認frmを開いて条件を満たしている場合のみ
             // メインWindowを開きます。

@@ -1,4 +1,6 @@
+using CellSelect.Constants;
 using CellSelect.Datas;
+using CellSelect.Message;
 using CellSelect.Readers;
 using CellSelect.Util;
 using System.Collections.Generic;
@@ -67,6 +69,8 @@ namespace CellSelect.Business
                 string errMsg = "";
                 if (!reader.ReadFile(storage, warnList, out errMsg))
                 {
+                    // The message names the file that could not be read.
+                    MessageBoxUtil.ShowError(errMsg);
                     return false;
                 }
 
@@ -110,6 +114,7 @@ namespace CellSelect.Business
             if (storage.LocalUpdateInfo == null)
             {
                 // ローカル情報ファイルの読み込みエラーだったら
+                MessageBoxUtil.ShowError(CommonStrings.MsgFileReadError + "\n" + ResourceFileUtil.GetLocalResourceFilePath(CellSelectConstants.FILE_NAME_UPDATE_INFO));
                 return false;
             }
             storage.ProgramDataUpdateInfo = readObj.ReadProgramDataFile();

@@ -169,8 +169,8 @@ namespace CellSelect.Business
                     return errMsg;
                 }
 
-                // データファイルを更新
-                UpdateDataFileAsync(zipPath);
+                // データファイルを更新 (its error is returned, so a failed update is reported)
+                return UpdateDataFileAsync(zipPath);
             }
             catch (Exception ex)
             {
@@ -491,7 +491,9 @@ namespace CellSelect.Business
                     {
                         { AppMode.User, "INSTALLER_EN_USER_FILENAME"  },
                         { AppMode.Agency, "INSTALLER_EN_AGENCY_FILENAME" },
-                        { AppMode.Assosiation, "INSTALLER_JP_ASSOCIATION_FILENAME" }
+                        { AppMode.Assosiation, "INSTALLER_JP_ASSOCIATION_FILENAME" },
+                        // Sales has no installer of its own; like its manual (OpenManualFile), it takes the agency one
+                        { AppMode.Sales, "INSTALLER_EN_AGENCY_FILENAME" }
                     }
                 },
                 {
@@ -499,7 +501,9 @@ namespace CellSelect.Business
                     {
                         { AppMode.User, "INSTALLER_JP_USER_FILENAME" },
                         { AppMode.Agency, "INSTALLER_JP_AGENCY_FILENAME" },
-                        { AppMode.Assosiation, "INSTALLER_JP_ASSOCIATION_FILENAME"}
+                        { AppMode.Assosiation, "INSTALLER_JP_ASSOCIATION_FILENAME"},
+                        // Sales has no installer of its own; like its manual (OpenManualFile), it takes the agency one
+                        { AppMode.Sales, "INSTALLER_JP_AGENCY_FILENAME" }
                     }
                 },
             };

@@ -48,13 +48,21 @@ namespace CellSelect.Tests
         }
 
         /// <summary>Runs the message loop until done (async void handlers, tiles) or about 10 s.</summary>
-        static void pump(Func<bool> done)
+        static void pump(Func<bool> done, int max = 200)
         {
-            for (int i = 0; i < 200 && !done(); i++)
+            for (int i = 0; i < max && !done(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
             }
+        }
+
+        /// <summary>Runs an async void job and answers the forms it opens until count of them were seen.</summary>
+        static List<string> answer(Action job, int count, params Func<Form, DialogResult>[] answers)
+        {
+            int n = 0;
+            return TestApp.Answer(() => { job(); pump(() => n >= count, count == 0 ? 40 : 200); },
+                answers.Select(a => (Func<Form, DialogResult>)(f => { n++; return a(f); })).ToArray());
         }
 
         static string zip(params string[] nameAndText)
@@ -158,6 +166,127 @@ namespace CellSelect.Tests
             EnvDataBusiness.UserEnvDataToStatus(storage.UserEnvData, back);
             Assert.Equal(new object[] { FontSizeType.Large, BaseMapType.OpenStreetMap, true, true, true, true },
                 new object[] { back.FontSizeType, back.BaseMapType, back.IsAvoidStartupGuide, back.IsAvoidConfirmUpdate, back.IsOfflineMode, back.IsUpdating });
+        }
+        [Fact]
+        public void PlaceSearch_ListsAddressesAndHarboursAndShowsThem()
+        {
+            var mf = (MainForm)get(TestApp.Start(AppMode.User), "_mf");
+            mf.Show();
+            try
+            {
+                var search = (Button)get(mf, "addressSearchButton");
+                var grid = (DataGridView)get(mf, "addressListDataGridView");
+                var map = (DotSpatial.Controls.Map)get(mf, "mapMain");
+                Func<double, double, bool> at = (lon, lat) => Math.Abs(map.ViewExtents.Center.X - lon * 20037508.34 / 180) < 1000
+                    && Math.Abs(map.ViewExtents.Center.Y - Math.Log(Math.Tan((90 + lat) * Math.PI / 360)) * 20037508.34 / Math.PI) < 1000;
+                // An empty word is not searched.
+                search.PerformClick();
+                Assert.Equal(0, grid.Rows.Count);
+                ((TextBox)get(mf, "addressTextBox")).Text = "横浜";
+                search.PerformClick();
+                pump(() => grid.Rows.Count > 0);
+                Assert.Equal(new[] { "神奈川県横浜市住所", "横浜港名" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "" + r.Cells[1].Value));
+                // A click on the address zooms to it; the show button pans to the harbour.
+                call(mf, "addressListDataGridView_CellClick", grid, new DataGridViewCellEventArgs(0, 0));
+                Assert.True(at(139.6380, 35.4437));
+                grid.Rows[1].Selected = true;
+                call(mf, "selectedAddressShowButton_Click", null, EventArgs.Empty);
+                Assert.True(at(139.65, 35.45));
+            }
+            finally
+            {
+                mf.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Help_GuidesReadThroughAndVersionInfo()
+        {
+            var biz = TestApp.Start(AppMode.Agency);
+            var mf = (MainForm)get(biz, "_mf");
+            var pages = new List<string>();
+            Func<Form, DialogResult> readThrough = f =>
+            {
+                while (((Button)get(f, "NextButton")).Visible)
+                    call(f, "NextButton_Click", null, EventArgs.Empty);
+                pages.Add(((Label)get(f, "PagesLabel")).Text);
+                return DialogResult.OK;
+            };
+            TestApp.Answer(() =>
+            {
+                Assert.True(new IntroductionBusiness(biz.Status).Run());
+                biz.ShowGuide();
+                foreach (var t in new[] { typeof(GuideMapSearchBusiness), typeof(GuideCellListSearchBusiness), typeof(GuideAreaSearchBusiness),
+                    typeof(GuideRouteSearchBusiness), typeof(GuideHarborSearchBusiness), typeof(GuideChartSearchBusiness),
+                    typeof(GuideCellListPutInBusiness), typeof(GuideCartBusiness) })
+                    ((GuideBaseBusiness)Activator.CreateInstance(t, biz.Status, mf)).Run();
+            }, readThrough);
+            Assert.Equal(new[] { "5/5", "1/1", "4/4", "3/3", "6/6", "7/7", "6/6", "6/6", "4/4", "5/5" }, pages);
+            var about = new List<string>();
+            TestApp.Answer(() => ((ToolStripMenuItem)get(mf, "varsionInfoToolStripMenuItem")).PerformClick(), f =>
+            {
+                about.Add(((Label)get(f, "AppVersionLabel")).Text + ((Label)get(f, "CellVersionLabel")).Text);
+                return DialogResult.OK;
+            });
+            Assert.Equal(new[] { "プログラム バージョン：" + biz.Storage.AppVersion + "データ バージョン：" + biz.Storage.CellVersion }, about);
+        }
+
+        [Fact]
+        public void Update_OnlineCheckDataUpdateAndInstallerDownload()
+        {
+            var biz = TestApp.Start(AppMode.Agency);
+            biz.Storage.ProgramDataUpdateInfo = null;
+            // Help ▸ Update ▸ Online update: the stand-in serves app 1, data 2.
+            biz.Storage.LocalUpdateInfo = new UpdateInfo(1, 2);
+            Assert.Equal(new[] { "お使いのバージョンは最新です。\n（データバージョン：2／最新：2）" }, answer(biz.ExecuteOnlineUpdate, 1, f => DialogResult.OK));
+            // Older data: yes to the update; a file the server does not have is reported, not applied.
+            biz.Storage.LocalUpdateInfo = new UpdateInfo(1, 1);
+            biz.Storage.SetEnvData["UPDATE_FILENAME"] = "nothing_{0}.zip";
+            var seen = answer(biz.ExecuteOnlineUpdate, 2, f => DialogResult.Yes, f => DialogResult.OK);
+            Assert.Equal("新しいセルデータがあります。（現在：1／最新：2）\n更新しますか？", seen[0]);
+            Assert.Equal(2, seen.Count);
+            // Help ▸ Update ▸ Installer download: the save dialog offers the installer's name; saved into a temp folder.
+            Directory.CreateDirectory(_temp);
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
+            seen = answer(biz.downloadInstaller, 2, f =>
+            {
+                var name = all(f).OfType<ComboBox>().First(c => c.Text.EndsWith(".zip"));
+                name.Text = Path.Combine(_temp, name.Text);
+                all(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                return DialogResult.OK;
+            }, f => DialogResult.OK);
+            Assert.Equal("ダウンロードが完了しました。", seen[1]);
+            Assert.True(ZipFile.OpenRead(Path.Combine(_temp, "installer_jp_agency_2.zip")).Entries.Any(e => e.Name == "Install_CellSelect.exe"));
+        }
+
+        [Fact]
+        public void OnlineUpdate_ComparesAppThenDataVersions()
+        {
+            var biz = TestApp.Start(AppMode.Agency);
+            biz.Storage.ProgramDataUpdateInfo = null;
+            biz.Storage.LocalUpdateInfo = new UpdateInfo(0, 5);
+            Assert.Equal(new[] { "新しいバージョンのアプリケーションがあります。（現在：0／最新：1）\n更新しますか？" }, answer(biz.ExecuteOnlineUpdate, 1, f => DialogResult.No));
+            // Newer local data than the server's: neither update is offered.
+            biz.Storage.LocalUpdateInfo = new UpdateInfo(1, 3);
+            Assert.Empty(answer(biz.ExecuteOnlineUpdate, 0, f => DialogResult.No));
+        }
+
+        [Fact]
+        public void Exit_AsksFirstUnlessUpdating()
+        {
+            var biz = TestApp.Start(AppMode.Agency);
+            var mf = get(biz, "_mf");
+            Func<DialogResult, bool> close = answer =>
+            {
+                var e = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                TestApp.Answer(() => call(mf, "MainForm_FormClosing", mf, e), f => answer);
+                return !e.Cancel;
+            };
+            Assert.False(close(DialogResult.Cancel));
+            Assert.True(close(DialogResult.OK));
+            biz.Status.IsUpdating = true;
+            Assert.True(close(DialogResult.Cancel));
         }
     }
 }

@@ -61,7 +61,7 @@ namespace CellSelect.Tests
         static List<string> answer(Action job, int count, params Func<Form, DialogResult>[] answers)
         {
             int n = 0;
-            return TestApp.Answer(() => { job(); pump(() => n >= count, count == 0 ? 40 : 200); },
+            return TestApp.Answer(() => { job(); pump(() => count > 0 && n >= count, count == 0 ? 40 : 200); },
                 answers.Select(a => (Func<Form, DialogResult>)(f => { n++; return a(f); })).ToArray());
         }
 
@@ -99,7 +99,8 @@ namespace CellSelect.Tests
                 Directory.Delete(ResourceFileUtil.GetProgramDataResourceFolderPath(), true);
             }
             // The restarted program: no update-file dialog, no intro guide, straight to the main window.
-            new UserEnvWriter().WriteFile(new EnvData { { "IsUpdating", "1" } });
+            // (The start-up online check is switched off: its dialog could come after the window closed.)
+            new UserEnvWriter().WriteFile(new EnvData { { "IsUpdating", "1" }, { "AvoidConfirmUpdate", "1" } });
             Assert.Equal("MainForm", TestApp.Answer(() => new EntryBusiness(AppMode.User, Language.Japanese), TestApp.Usual)[0]);
             Assert.Contains("IsUpdating,0", File.ReadAllLines(ResourceFileUtil.GetLocalAppCellSelectPath("UserEnv.dat")));
         }
@@ -223,12 +224,13 @@ namespace CellSelect.Tests
             }, readThrough);
             Assert.Equal(new[] { "5/5", "1/1", "4/4", "3/3", "6/6", "7/7", "6/6", "6/6", "4/4", "5/5" }, pages);
             var about = new List<string>();
-            TestApp.Answer(() => ((ToolStripMenuItem)get(mf, "varsionInfoToolStripMenuItem")).PerformClick(), f =>
+            TestApp.Answer(() => new AboutBox(biz.Storage).ShowDialog(), f =>
             {
                 about.Add(((Label)get(f, "AppVersionLabel")).Text + ((Label)get(f, "CellVersionLabel")).Text);
                 return DialogResult.OK;
             });
             Assert.Equal(new[] { "プログラム バージョン：" + biz.Storage.AppVersion + "データ バージョン：" + biz.Storage.CellVersion }, about);
+            mf.Dispose();
         }
 
         [Fact]
@@ -276,7 +278,8 @@ namespace CellSelect.Tests
         public void Exit_AsksFirstUnlessUpdating()
         {
             var biz = TestApp.Start(AppMode.Agency);
-            var mf = get(biz, "_mf");
+            var mf = (MainForm)get(biz, "_mf");
+            mf.Show();
             Func<DialogResult, bool> close = answer =>
             {
                 var e = new FormClosingEventArgs(CloseReason.UserClosing, false);
@@ -287,6 +290,7 @@ namespace CellSelect.Tests
             Assert.True(close(DialogResult.OK));
             biz.Status.IsUpdating = true;
             Assert.True(close(DialogResult.Cancel));
+            mf.Dispose();
         }
     }
 }

@@ -2035,8 +2035,8 @@ namespace CellSelect.Business
                 fileName += "_ag";
 
             fileName += ".pdf";
-            // The path is relative, so it resolves against the current working directory.
-            System.Diagnostics.Process.Start(Path.Combine("Resources", "Manual", fileName));
+            // Resolved from the install folder (a relative path failed when started from another folder).
+            System.Diagnostics.Process.Start(ResourceFileUtil.GetLocalResourceFilePath(Path.Combine("Manual", fileName)));
         }
 
         public void UpdateCartPanel()

@@ -212,19 +212,19 @@ namespace CellSelect.Tests
             var panel = chart.Panel;
             var search = panel.GetType().GetMethod("search", BindingFlags.NonPublic | BindingFlags.Instance);
             var text = (TextBox)Field(panel, "chartNoOrDrawingNameTextBox");
-            text.Text = "ｗ１０６２";
+            text.Text = "１０６２";
             search.Invoke(panel, null);
-            Assert.Equal("W1062 W1062", Column(panel, "chartListDataGridView", 1));
+            Assert.Equal("1062 1062", Column(panel, "chartListDataGridView", 1));
             text.Text = "浦賀";
             search.Invoke(panel, null);
-            Assert.Equal("W1081", Column(panel, "chartListDataGridView", 1));
+            Assert.Equal("1081", Column(panel, "chartListDataGridView", 1));
 
-            chart.UpdateCurrentChart(new List<Tuple<string, int>> { Tuple.Create("W1086", 0) }, ChartSearchMode.Scale);
-            chart.MoveSelectedCellPosition("W1086", 0);
+            chart.UpdateCurrentChart(new List<Tuple<string, int>> { Tuple.Create("1086", 0) }, ChartSearchMode.Scale);
+            chart.MoveSelectedCellPosition("1086", 0);
             Assert.Equal(new[] { "JP5TTYM1" }, biz.Status.CurrentCellList);
             Assert.Equal("館山湾", biz.Status.SelectedChart.Title);
 
-            var w1086 = new List<Tuple<string, int>> { Tuple.Create("W1086", 0) };
+            var w1086 = new List<Tuple<string, int>> { Tuple.Create("1086", 0) };
             chart.UpdateCheckedChart(w1086, ChartSearchMode.Scale, true);
             Assert.Equal("JP5TTYM1", Found());
             TestApp.Answer(() => chart.UpdateCheckedChart(w1086, ChartSearchMode.CellLevel, true), TestApp.Usual);

@@ -19,7 +19,7 @@ namespace CellSelect.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", temp);
             try
             {
-                // User mode reads these settings back; the online check (after the main window, in
+                // The settings are read back and saved again; the online check (after the main window, in
                 // every mode but Sales) is switched off so that no question comes after the exit.
                 Directory.CreateDirectory(Path.Combine(temp, "CellSelect"));
                 File.WriteAllLines(Path.Combine(temp, "CellSelect", "UserEnv.dat"), new[] { "AvoidConfirmUpdate,1", "FontSizeType,L" });
@@ -27,8 +27,7 @@ namespace CellSelect.Tests
                 var seen = TestApp.Answer(() => new EntryBusiness(appMode, language), TestApp.Usual);
                 Assert.Contains("MainForm", seen);
                 Assert.Equal(language == Language.English ? "en" : "ja", CultureInfo.DefaultThreadCurrentUICulture.Name);
-                Assert.Contains(appMode == AppMode.User ? "FontSizeType,L" : "FontSizeType,M",
-                    File.ReadAllLines(Path.Combine(temp, "CellSelect", "UserEnv.dat")));
+                Assert.Contains("FontSizeType,L", File.ReadAllLines(Path.Combine(temp, "CellSelect", "UserEnv.dat")));
             }
             finally
             {

@@ -225,11 +225,9 @@ namespace CellSelect.Tests
         [Fact]
         public void PriceSettings_EditedPriceIsSavedAsTheUserPriceFile_UsedByTheCartAndReadAtTheNextStart()
         {
-            var old = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            var temp = Temp();
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", temp);
-            try
+            using (var user = new TestApp.TempUserFolder())
             {
+                var temp = user.Path;
                 var m = StartWithCart(AppMode.Agency, "JP1TKY00");
                 var mf = (MainForm)F(m, "_mf");
                 Assert.Equal("3,300", mf.cellPriceOfCartLabel.Text);
@@ -252,10 +250,6 @@ namespace CellSelect.Tests
                 var prices = TestApp.Start(AppMode.Agency).Storage.CellPriceDictionary["JP"].CellPriceList;
                 Assert.Equal(new[] { 1000, 1800, 3300 }, prices[0].CellPrices);
                 Assert.Equal(new[] { 500, 900, 1500 }, prices[1].CellPrices);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", old);
             }
         }
 

@@ -10,22 +10,21 @@ namespace CellSelect.Tests
 {
     public class ImportExportJobTests : IDisposable
     {
-        readonly string _old = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-        readonly string _temp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        readonly TestApp.TempUserFolder _user = new TestApp.TempUserFolder();
+        readonly string _temp;
         readonly MainFormControlsBusiness _main;
         int _read, _errors;
         string _log;
 
         public ImportExportJobTests()
         {
-            Directory.CreateDirectory(_temp);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _temp);
+            _temp = _user.Path;
             _main = TestApp.Start(AppMode.Agency);
         }
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _old);
+            _user.Dispose();
         }
 
         string[] file(string name, params string[] lines)

@@ -24,17 +24,17 @@ namespace CellSelect.Tests
     /// </summary>
     public class SettingsUpdateJobTests : IDisposable
     {
-        readonly string _oldXdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-        readonly string _temp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        readonly TestApp.TempUserFolder _user = new TestApp.TempUserFolder();
+        readonly string _temp;
 
         public SettingsUpdateJobTests()
         {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _temp);
+            _temp = _user.Path;
         }
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _oldXdg);
+            _user.Dispose();
         }
 
         static object get(object o, string name)

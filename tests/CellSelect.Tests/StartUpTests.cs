@@ -14,11 +14,9 @@ namespace CellSelect.Tests
         [InlineData(AppMode.Sales, Language.English)]
         public void StartUp_ShowsTheMainWindowAndSavesTheUserSettingsOnExit(AppMode appMode, Language language)
         {
-            var old = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            var temp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", temp);
-            try
+            using (var user = new TestApp.TempUserFolder())
             {
+                var temp = user.Path;
                 // The settings are read back and saved again; the online check (after the main window, in
                 // every mode but Sales) is switched off so that no question comes after the exit.
                 Directory.CreateDirectory(Path.Combine(temp, "CellSelect"));
@@ -28,10 +26,6 @@ namespace CellSelect.Tests
                 Assert.Contains("MainForm", seen);
                 Assert.Equal(language == Language.English ? "en" : "ja", CultureInfo.DefaultThreadCurrentUICulture.Name);
                 Assert.Contains("FontSizeType,L", File.ReadAllLines(Path.Combine(temp, "CellSelect", "UserEnv.dat")));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", old);
             }
         }
     }

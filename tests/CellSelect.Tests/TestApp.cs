@@ -15,6 +15,27 @@ namespace CellSelect.Tests
     /// </summary>
     static class TestApp
     {
+        /// <summary>
+        /// Points the per-user folder (Mono takes %LOCALAPPDATA% from XDG_DATA_HOME) at a new temp
+        /// folder until disposed, so the user's real files are not touched.
+        /// </summary>
+        public sealed class TempUserFolder : IDisposable
+        {
+            readonly string _old = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString());
+
+            public TempUserFolder()
+            {
+                System.IO.Directory.CreateDirectory(Path);
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path);
+            }
+
+            public void Dispose()
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", _old);
+            }
+        }
+
         public static MainFormControlsBusiness Start(AppMode appMode)
         {
             WebStub.EnsureStarted();

@@ -42,12 +42,9 @@ namespace CellSelect.Tests
         [Fact]
         public void UserEnvWriter_WritesKeyValueLinesAndFailsOnAnUnwritablePath()
         {
-            // Mono takes %LOCALAPPDATA% from XDG_DATA_HOME, so the user's real file is not touched.
-            var old = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            var temp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", temp);
-            try
+            using (var user = new TestApp.TempUserFolder())
             {
+                var temp = user.Path;
                 var data = new EnvData { { "FontSizeType", "L" }, { "IsUpdating", "1" } };
                 Assert.True(new UserEnvWriter().WriteFile(data));
                 Assert.Equal(new[] { "FontSizeType,L", "IsUpdating,1" },
@@ -56,11 +53,6 @@ namespace CellSelect.Tests
                 File.Delete(Path.Combine(temp, "CellSelect", "UserEnv.dat"));
                 Directory.CreateDirectory(Path.Combine(temp, "CellSelect", "UserEnv.dat"));
                 Assert.False(new UserEnvWriter().WriteFile(data));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", old);
-                Directory.Delete(temp, true);
             }
         }
 

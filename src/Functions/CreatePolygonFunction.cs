@@ -18,69 +18,52 @@ namespace CellSelect.Functions
     /// ダブルクリックで確定し、ポリゴン 1 つを入れて AreaCreated を発生させる。
     /// Layer にポリゴンがあれば、その頂点をドラッグして編集する。
     /// </summary>
-    public class CreatePolygonFunction : MapFunction
+    public class CreatePolygonFunction : ClickVerticesFunction
     {
         /// <summary>
         /// 頂点をつかめる範囲（ピクセル）
         /// </summary>
         private const int MouseRange = 8;
 
-        private List<Coordinate> _points = new List<Coordinate>();
-        private Point _mousePosition;
         private Coordinate _dragCoord;
         private Coordinate _closedCircleCoord;
 
-        public CreatePolygonFunction(IMap map) : base(map)
+        public CreatePolygonFunction(IMap map) : base(map, 3, true)
         {
-            YieldStyle = YieldStyles.LeftButton | YieldStyles.RightButton;
         }
 
         public event EventHandler AreaCreated;
 
-        public IFeatureLayer Layer { get; set; }
-
         protected override void OnActivate()
         {
-            _points.Clear();
             _dragCoord = null;
             base.OnActivate();
         }
 
         protected override void OnDeactivate()
         {
-            _points.Clear();
             _dragCoord = null;
-            Map.Invalidate();
             base.OnDeactivate();
         }
 
+        /// <summary>
+        /// Layer にポリゴンがあれば頂点をつかみ、なければ頂点を追加・確定する
+        /// </summary>
         protected override void OnMouseDown(GeoMouseArgs e)
         {
-            if (Layer.DataSet.Features.Count > 0)
+            if (Layer.DataSet.Features.Count == 0)
             {
-                if (e.Button == MouseButtons.Left)
-                {
-                    startDrag(e.Location);
-                }
+                base.OnMouseDown(e);
+                return;
             }
-            else if (e.Button == MouseButtons.Right || e.Clicks > 1)
+            if (e.Button == MouseButtons.Left)
             {
-                if (_points.Count >= 3)
-                {
-                    finish();
-                }
+                startDrag(e.Location);
             }
-            else if (e.Button == MouseButtons.Left)
-            {
-                _points.Add(e.GeographicLocation);
-                Map.Invalidate();
-            }
-            base.OnMouseDown(e);
         }
 
         protected override void OnMouseMove(GeoMouseArgs e)
         {
-            _mousePosition = e.Location;
             if (_dragCoord != null)
             {
                 Coordinate loc = e.GeographicLocation;
@@ -92,10 +75,6 @@ namespace CellSelect.Functions
                     _closedCircleCoord.Y = loc.Y;
                 }
                 Layer.DataSet.InvalidateVertices();
-                Map.Invalidate();
-            }
-            else if (_points.Count > 0)
-            {
                 Map.Invalidate();
             }
             base.OnMouseMove(e);
@@ -115,21 +94,11 @@ namespace CellSelect.Functions
         }
 
         /// <summary>
-        /// 作成中は確定した辺とマウスまでの辺を、編集中は頂点を描く
+        /// 作成中は確定した辺とマウスまでの辺（基底クラス）を、編集中は頂点を描く
         /// </summary>
         protected override void OnDraw(MapDrawArgs e)
         {
-            if (_points.Count > 0)
-            {
-                var pixels = _points.Select(c => Map.ProjToPixel(c)).ToList();
-                pixels.Add(_mousePosition);
-                pixels.Add(pixels[0]);
-                using (var pen = new Pen(Color.Cyan, 3))
-                {
-                    e.Graphics.DrawLines(pen, pixels.ToArray());
-                }
-            }
-            else if (Layer.DataSet.Features.Count > 0)
+            if (_points.Count == 0 && Layer.DataSet.Features.Count > 0)
             {
                 foreach (Coordinate c in Layer.DataSet.Features[0].Coordinates)
                 {
@@ -166,17 +135,10 @@ namespace CellSelect.Functions
             }
         }
 
-        private void finish()
+        protected override void finish()
         {
             _points.Add(new Coordinate(_points[0].X, _points[0].Y));
-            IFeatureSet fs = Layer.DataSet;
-            fs.Features.Clear();
-            fs.Features.Add(new Feature(new Polygon(_points.ToArray())));
-            fs.InvalidateVertices();
-            fs.UpdateExtent();
-            _points = new List<Coordinate>();
-            Map.MapFrame.Initialize();
-            Map.Invalidate();
+            store(new Polygon(_points.ToArray()));
             AreaCreated?.Invoke(this, EventArgs.Empty);
         }
     }

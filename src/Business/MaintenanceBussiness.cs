@@ -372,8 +372,8 @@ namespace CellSelect.Business
             // 入れ替え先のフォルダを取得
             string dataPath = ResourceFileUtil.GetProgramDataFolderPath();
 
-            // 入れ替え先のフォルダの中のファイルとフォルダを削除
-            string errMsg = deleteFileAndFolder(dataPath, false);
+            // 入れ替え先のフォルダの中のファイルとフォルダを削除（初めての更新ではまだフォルダがない）
+            string errMsg = Directory.Exists(dataPath) ? deleteFileAndFolder(dataPath, false) : string.Empty;
             if (!string.IsNullOrEmpty(errMsg))
             {
                 return errMsg;

@@ -85,6 +85,10 @@ namespace CellSelect.Tests
             Assert.Equal("更新ファイルが不正です。", call(maintenance, "UpdateDataFileAsync", zip("1/a.csv", "x")));
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csu");
             new WebClient().DownloadFile("http://localhost:8765/update/jp/update_2.zip", file);
+            // As on a new machine, the program-data folder isn't there before the first update.
+            var programData = ResourceFileUtil.GetProgramDataFolderPath();
+            Action removeProgramData = () => { if (Directory.Exists(programData)) Directory.Delete(programData, true); };
+            removeProgramData();
             try
             {
                 // UpdateDataFileAsync without its Application.Restart, which would restart the test host.
@@ -96,7 +100,7 @@ namespace CellSelect.Tests
             }
             finally
             {
-                Directory.Delete(ResourceFileUtil.GetProgramDataResourceFolderPath(), true);
+                removeProgramData();
             }
             // The restarted program: no update-file dialog, no intro guide, straight to the main window.
             // (The start-up online check is switched off: its dialog could come after the window closed.)

@@ -124,13 +124,12 @@ namespace CellSelect.Business
         {
             // The checked indexes replace the whole selection, so an unchecked row falls out of
             // it. They are grid row positions, which differ from list order once the user sorts
-            // the grid by a column header, so the name is read from the grid row. A row that Mono
-            // is still filling (it raises the tick before the name is set) is in list order.
+            // the grid by a column header, so the name is read from the grid row.
             var cellNameList = new List<string>();
 
             foreach (var i in checkedIndexList)
             {
-                cellNameList.Add((string)_panel.cellListDataGridView.Rows[i].Cells[1].Value ?? _cellListAtCellListView[i].CellName);
+                cellNameList.Add((string)_panel.cellListDataGridView.Rows[i].Cells[1].Value);
             }
 
             _mainBusiness.ChangeSelectedCells(cellNameList);

@@ -1851,6 +1851,7 @@ namespace CellSelect.Business
                 }
 
                 _cartPanelBusiness.UpdatePanelView();
+                UpdateCartSummaryPanel();
                 if (deleteCell)
                 {
                     //取り込みたいセルパーミットの購入済セルを含むセルが存在したため削除いたしました。

@@ -56,9 +56,10 @@ namespace CellSelect.CellSelectUserControl
             this.SuspendLayout();
             this.cellListDataGridView.Rows.Clear();
 
-            // Detached so that adding rows does not send a selection change to the business for
-            // each row.
+            // Detached so that adding rows does not send a selection change, nor (under Mono) a
+            // tick change, to the business for each row.
             this.cellListDataGridView.SelectionChanged -= new System.EventHandler(this.cellListDataGridView_SelectionChanged);
+            this.cellListDataGridView.CellValueChanged -= new System.Windows.Forms.DataGridViewCellEventHandler(this.cellListDataGridView_CellValueChanged);
 
             foreach (var cellInfoArray in list)
             {
@@ -66,6 +67,7 @@ namespace CellSelect.CellSelectUserControl
             }
 
             this.cellListDataGridView.SelectionChanged += new System.EventHandler(this.cellListDataGridView_SelectionChanged);
+            this.cellListDataGridView.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.cellListDataGridView_CellValueChanged);
 
             // The handler is attached again before this call, so the business is told about the
             // cleared selection.

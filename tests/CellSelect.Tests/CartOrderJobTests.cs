@@ -210,6 +210,7 @@ namespace CellSelect.Tests
             // member stands for its pack) leave the cart.
             m.UpdateSearchedCellList(new List<string> { "JP5TKYO1", "JP1TKY00", "JP2TKYB0", "JP4PACK0" }, true);
             ((CellListPutInPanelBusiness)F(m, "_cellListPutInPanelBusiness")).AddToCart();
+            mf.contractPeriodOfCartComboBox.SelectedItem = 6;
             var dir = Temp();
             var exp = DateTime.Today.AddMonths(4);
             var valid = Permit(dir, "valid.txt", "JP5TKYO1" + exp.ToString("yyyyMMdd") + "0000", "JP4KEIY1" + exp.ToString("yyyyMMdd") + "0000");
@@ -220,6 +221,9 @@ namespace CellSelect.Tests
             Assert.Equal(new[] { "JP1TKY00", "JP2TKYB0" }, m.Status.CartCellList.OrderBy(s => s));
             Assert.Equal(exp.AddDays(1).AddMilliseconds(-1), m.Status.ExpirationDate);
             Assert.Equal(6, m.Status.LicenseInfo.ContractPeriod);
+            // The main window's cart box follows the cart.
+            Assert.Equal("2", mf.cellCountOfCartLabel.Text);
+            Assert.Equal("5,940", mf.cellPriceOfCartLabel.Text);
         }
 
         [Fact]

@@ -130,6 +130,13 @@ namespace CellSelect.Tests
             var seen = TestApp.Answer(() => Click(138.2, 34.2), f => DialogResult.Cancel);
             Assert.Equal(new[] { "DupCellForm" }, seen);
             Assert.Empty(s.SelectedCellList);
+
+            // A cell of a hidden level stays selected through a click on a shown one.
+            Click(137.7, 33.7);
+            _app.CellLayerVisible(1, false);
+            Click(138.7, 34.7);
+            _app.CellLayerVisible(1, true);
+            Assert.Equal(new[] { "JP1SGM00", "JP2SGMB0" }, s.SelectedCellList);
         }
 
         [Fact]

@@ -22,8 +22,15 @@ namespace CellSelect.Tests
                 Directory.CreateDirectory(Path.Combine(temp, "CellSelect"));
                 File.WriteAllLines(Path.Combine(temp, "CellSelect", "UserEnv.dat"), new[] { "AvoidConfirmUpdate,1", "FontSizeType,L" });
                 WebStub.EnsureStarted();
-                var seen = TestApp.Answer(() => new EntryBusiness(appMode, language), TestApp.Usual);
+                string cartButton = null;
+                var seen = TestApp.Answer(() => new EntryBusiness(appMode, language), f =>
+                {
+                    if (f is MainForm)
+                        cartButton = f.Controls.Find("cartConfirmButton", true)[0].Text;
+                    return TestApp.Usual(f);
+                });
                 Assert.Contains("MainForm", seen);
+                Assert.Equal(language == Language.English ? "View cart" : "カートを確認", cartButton);
                 Assert.Equal(language == Language.English ? "en" : "ja", CultureInfo.DefaultThreadCurrentUICulture.Name);
                 Assert.Contains("FontSizeType,L", File.ReadAllLines(Path.Combine(temp, "CellSelect", "UserEnv.dat")));
             }

@@ -614,44 +614,47 @@ namespace CellSelect.Business
             // license ID just entered.
             _panel.SetOrderInfoToStatus();
 
-            var dialog = new SaveFileDialog();
-            var outputFileType = OutputCellSelectFileType.Xml;
-            dialog.Filter = CommonStrings.FilterXml;
-            // User mode and forceCellSelect write the Excel cell selection file, and all other
-            // cases write the XML order.
-            if (forceCellSelect || status.AppMode == AppMode.User) {
-                outputFileType = OutputCellSelectFileType.Excel;
-                dialog.Filter = CommonStrings.FilterCellSelectExcel;
-            }
-            dialog.FileName = this.CreateCellSelectFileName(status.LicenseInfo.LicenseID, outputFileType);
-            dialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            dialog.RestoreDirectory = true;
-
-            if (dialog.ShowDialog() != DialogResult.OK)
+            // The dialog is released on every path, the early returns included.
+            using (var dialog = new SaveFileDialog())
             {
-                return;
-            }
+                var outputFileType = OutputCellSelectFileType.Xml;
+                dialog.Filter = CommonStrings.FilterXml;
+                // User mode and forceCellSelect write the Excel cell selection file, and all other
+                // cases write the XML order.
+                if (forceCellSelect || status.AppMode == AppMode.User) {
+                    outputFileType = OutputCellSelectFileType.Excel;
+                    dialog.Filter = CommonStrings.FilterCellSelectExcel;
+                }
+                dialog.FileName = this.CreateCellSelectFileName(status.LicenseInfo.LicenseID, outputFileType);
+                dialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                dialog.RestoreDirectory = true;
 
-            if (forceCellSelect || status.AppMode == AppMode.User) {
-                // On a failed export the error was already shown, so neither the guide nor the
-                // finished message appears.
-                if (!ExportCellSelect(dialog.FileName)) {
+                if (dialog.ShowDialog() != DialogResult.OK)
+                {
                     return;
                 }
-            }
-            else {
-                if (!ExportOrder(dialog.FileName)) {
-                    return;
+
+                if (forceCellSelect || status.AppMode == AppMode.User) {
+                    // On a failed export the error was already shown, so neither the guide nor the
+                    // finished message appears.
+                    if (!ExportCellSelect(dialog.FileName)) {
+                        return;
+                    }
                 }
+                else {
+                    if (!ExportOrder(dialog.FileName)) {
+                        return;
+                    }
+                }
+                if (isDisplayGuide)
+                {
+                    OrderGuideOpen(dialog.FileName);
+                }
+                else
+                {
+                    MessageBoxUtil.Show(string.Format(CommonStrings.MsgExportFinished, CommonStrings.CellSelectFile, dialog.FileName));
+                }         
             }
-            if (isDisplayGuide)
-            {
-                OrderGuideOpen(dialog.FileName);
-            }
-            else
-            {
-                MessageBoxUtil.Show(string.Format(CommonStrings.MsgExportFinished, CommonStrings.CellSelectFile, dialog.FileName));
-            }         
         }
         #endregion
     }

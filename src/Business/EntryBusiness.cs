@@ -79,6 +79,7 @@ namespace CellSelect.Business
                     // ダイアログをキャンセルされた時はメンテナンスモードとする
                     status.IsMaintenanceMode = true;
                 }
+                openFileDialog.Dispose();
             }
 
             // 各環境データ読み込み

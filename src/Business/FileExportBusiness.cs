@@ -126,7 +126,15 @@ namespace CellSelect.Business
             }
 
             // 同名ファイルがある場合、”*”付きのセルが書き込めないので、一度デフォルトをコピーして保存する
-            System.IO.File.Copy(srcFileName, fileName, true);
+            try
+            {
+                System.IO.File.Copy(srcFileName, fileName, true);
+            }
+            catch (Exception ex)
+            {
+                // The target is locked or can't be written.
+                return CommonStrings.MsgCellSelectFileWriteError + "(" + ex.Message + ")";
+            }
 
             // The template has already overwritten the target file, so Excel edits that copy.
             // Excel runs hidden, and every COM object taken below is released in a finally block,
@@ -320,6 +328,11 @@ namespace CellSelect.Business
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(xlBook);
                     }
                 }
+                catch (Exception ex)
+                {
+                    // The workbook could not be opened (a locked or unreadable file).
+                    return CommonStrings.MsgCellSelectFileWriteError + "(" + ex.Message + ")";
+                }
                 finally
                 {
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(xlBooks);
@@ -399,7 +412,7 @@ namespace CellSelect.Business
             if (String.Compare(System.IO.Path.GetExtension(chkFile), ".xml", true) != 0)
             {
                 // 拡張子がxml以外の場合
-                chkFile += "..xml";
+                chkFile += ".xml";
             }
 
             // カートにあるセルリストを作成。子セルの名称リストを作成
@@ -434,7 +447,7 @@ namespace CellSelect.Business
                 }
 
                 xmlDocument.AppendChild(node);
-                xmlDocument.Save(fileName);
+                xmlDocument.Save(chkFile);
             }
             catch (Exception ex)
             {

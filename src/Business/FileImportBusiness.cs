@@ -472,20 +472,23 @@ namespace CellSelect.Business
                 try
                 {
                     XmlReader reader = null;
-                    reader = XmlReader.Create(filePath);
-                    // ReadElementContentAsString already moves to the next node, so Read() is
-                    // called only otherwise (a cellname right after another one was skipped).
-                    while (!reader.EOF)
+                    // The file is closed on every path, the return on a parse error included.
+                    using (reader = XmlReader.Create(filePath))
                     {
-                        // LocalName ignores any namespace prefix, so cellname elements are taken
-                        // at any depth.
-                        if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "cellname")
+                        // ReadElementContentAsString already moves to the next node, so Read() is
+                        // called only otherwise (a cellname right after another one was skipped).
+                        while (!reader.EOF)
                         {
-                            cellNameList.Add(reader.ReadElementContentAsString());
-                        }
-                        else
-                        {
-                            reader.Read();
+                            // LocalName ignores any namespace prefix, so cellname elements are taken
+                            // at any depth.
+                            if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "cellname")
+                            {
+                                cellNameList.Add(reader.ReadElementContentAsString());
+                            }
+                            else
+                            {
+                                reader.Read();
+                            }
                         }
                     }
                 }

@@ -786,7 +786,7 @@ namespace CellSelect.Business
 
             Status.SearchedCellList = cellList.ToList();
 
-            UpdateCellListView(true);
+            UpdateCellListView(autoCheck);
             UpdateCellLayerStatus();
         }
 
@@ -798,7 +798,7 @@ namespace CellSelect.Business
         {
             Country c = Storage.CountryList[countryIndex];
             //変化なしの場合何もしない
-            if (c.Equals(Status.CountryNameByListSelectMode))
+            if (c.CountryNameShort == Status.CountryNameByListSelectMode)
                 return;
 
             Status.CountryNameByListSelectMode = c.CountryNameShort;
@@ -1030,6 +1030,7 @@ namespace CellSelect.Business
         {
             CellPriceConfigForm form = new CellPriceConfigForm(this);
             form.ShowDialog();
+            form.Dispose();
         }
 
         #endregion
@@ -1934,6 +1935,7 @@ namespace CellSelect.Business
             {
                 Status.ExpirationDate = c.monthCalendar.SelectionStart;
             }
+            c.Dispose();
         }
 
         #endregion

@@ -467,7 +467,8 @@ namespace CellSelect.Business
         {
             foreach (string s in Directory.EnumerateFiles(sourcePath))
             {
-                File.Copy(s, Path.Combine(destPath, Path.GetFileName(s)));
+                // A backup of the same cell version left by an earlier update is overwritten.
+                File.Copy(s, Path.Combine(destPath, Path.GetFileName(s)), true);
             }
 
             foreach (string s in Directory.EnumerateDirectories(sourcePath))

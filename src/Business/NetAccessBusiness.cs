@@ -31,7 +31,7 @@ namespace CellSelect.Business
         {
             var sb = new StringBuilder();
             sb.Append(ADDRESS_SEARCH_BASE_URI);
-            sb.Append(Uri.EscapeUriString(keyword));
+            sb.Append(Uri.EscapeDataString(keyword));
             sb.Append(ADDRESS_SEARCH_OPTION_CHARSET);
 
             var responseString = await _httpClient.GetStringAsync(sb.ToString());
@@ -82,6 +82,9 @@ namespace CellSelect.Business
             try
             {
                 HttpResponseMessage response = await _httpClient.GetAsync(url);
+                // An error status (not found, server error) throws here, so no error page is saved
+                // as the file and its message is returned.
+                response.EnsureSuccessStatusCode();
                 using (var fileStream = File.Create(savePath))
                 {
                     using (var stream = await response.Content.ReadAsStreamAsync())

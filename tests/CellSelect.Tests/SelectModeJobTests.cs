@@ -185,6 +185,10 @@ namespace CellSelect.Tests
             var harbor = (HarborSearchBusiness)Mode(CellSelectMode.Harbor);
             var panel = harbor.Panel;
             var search = panel.GetType().GetMethod("search", BindingFlags.NonPublic | BindingFlags.Instance);
+            biz.Storage.HarborDataDictionary[1].Name = "東京ポート";  // 全角カタカナの港名を、格納どおりに入力
+            ((TextBox)Field(panel, "harborOrReadingTextBox")).Text = "東京ポート";
+            search.Invoke(panel, new object[] { true });
+            Assert.Equal("東京ポート", Column(panel, "harborListDataGridView", 2));
             ((TextBox)Field(panel, "harborOrReadingTextBox")).Text = "ヨコ";  // 読み（半角で格納）を全角で
             search.Invoke(panel, new object[] { true });
             Assert.Equal("横浜 横須賀", Column(panel, "harborListDataGridView", 2));

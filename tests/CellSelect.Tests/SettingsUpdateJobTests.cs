@@ -92,7 +92,9 @@ namespace CellSelect.Tests
             try
             {
                 // UpdateDataFileAsync without its Application.Restart, which would restart the test host.
-                Assert.Equal("", call(maintenance, "UpdateDataFiles", file));
+                // Applied three times: the second backs up this cell version's data, the third finds that backup there.
+                for (int i = 0; i < 3; i++)
+                    Assert.Equal("", call(maintenance, "UpdateDataFiles", file));
                 var storage = new Storage();
                 Assert.True(new EnvFileReadBusiness().ReadDataFiles(storage, new Status { AppMode = AppMode.User }));
                 Assert.Equal(local + 1, storage.CellVersion);
@@ -251,6 +253,7 @@ namespace CellSelect.Tests
             var seen = answer(biz.ExecuteOnlineUpdate, 2, f => DialogResult.Yes, f => DialogResult.OK);
             Assert.Equal("新しいセルデータがあります。（現在：1／最新：2）\n更新しますか？", seen[0]);
             Assert.Equal(2, seen.Count);
+            Assert.Contains("404", seen[1]);  // the server's not-found, not the error page read as a zip
             // Help ▸ Update ▸ Installer download: the save dialog offers the installer's name; saved into a temp folder.
             Directory.CreateDirectory(_temp);
             Func<Control, IEnumerable<Control>> all = null;

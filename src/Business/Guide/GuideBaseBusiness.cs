@@ -80,6 +80,8 @@ namespace CellSelect.Business.Guide
             {
                 result = _form.ShowDialog();
             }
+            // Released once closed; what a caller reads afterwards (IsAvoidStartupGuide) is a plain value.
+            _form.Dispose();
 
             return result == DialogResult.OK;
         }

@@ -65,7 +65,7 @@ namespace CellSelect.Business.ModeSelect
             harborList.Columns.Add("No");
 
             // The search text is normalised once here. The English branch upper-cases ReadE to
-            // match it; the Japanese branch compares Name and ReadJ as stored. An empty search
+            // match it; the Japanese branch normalises Name and ReadJ the same way. An empty search
             // text matches every harbour, because Contains("") is true.
             string fixedSearchHarbor = StringUtil.ToHankakuUpperCase(searchHarbor);
 
@@ -97,7 +97,7 @@ namespace CellSelect.Business.ModeSelect
                 harborList.Columns.Add("ReadJ");
                 harborList.Columns.Add("Region");
 
-                var searchedHarborList = storage.HarborDataDictionary.Where(hd => hd.Value.Region.Contains(searchRegion) && (hd.Value.Name.Contains(fixedSearchHarbor) || hd.Value.ReadJ.Contains(fixedSearchHarbor)))
+                var searchedHarborList = storage.HarborDataDictionary.Where(hd => hd.Value.Region.Contains(searchRegion) && (StringUtil.ToHankakuUpperCase(hd.Value.Name).Contains(fixedSearchHarbor) || StringUtil.ToHankakuUpperCase(hd.Value.ReadJ).Contains(fixedSearchHarbor)))
                     .Select(hd => new { No = hd.Value.No, Name = hd.Value.Name, ReadJ = hd.Value.ReadJ, Region = hd.Value.Region });
 
                 foreach (var info in searchedHarborList)

@@ -49,7 +49,7 @@ namespace CellSelect.Functions
         #region IDisposable Support
 
         /// <summary>
-        /// Releases the font created in Configure; repeated calls do nothing.
+        /// Releases the font and brush created in Configure; repeated calls do nothing.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
@@ -58,6 +58,7 @@ namespace CellSelect.Functions
                 if (disposing)
                 {
                     _font.Dispose();
+                    _brush.Dispose();
                 }
                 disposedValue = true;
             }

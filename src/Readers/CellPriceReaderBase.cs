@@ -72,6 +72,7 @@ namespace CellSelect.Readers
                 // makes lineList[0] throw, and the catch returns false.
                 for (int i = 1; i < lineList.Count; i++)
                 {
+                    line = lineList[i];
                     string[] data = lineList[i].Split(new char[] { ',' });
 
                     // A row needs the 8 fixed columns plus one price per band in
@@ -79,7 +80,7 @@ namespace CellSelect.Readers
                     // need at least 11 columns. Short rows are skipped with a warning.
                     if (data.Length < COLUMN_NO_CELL_SIZE + storage.CellPriceSpanList.Count)
                     {
-                        warnList.Add(string.Format(MaintenanceString.DataNumberIsWrong, data));
+                        warnList.Add(string.Format(MaintenanceString.DataNumberIsWrong, lineList[i]));
                         continue;
                     }
 

@@ -68,8 +68,9 @@ namespace CellSelect.Readers
                 };
 
                 // Negative longitudes are moved into 0–360 so that a chart crossing 180° keeps
-                // MinLon below MaxLon. For example, 170 to -170 becomes 170 to 190.
-                if (chartData.MinLon < 0)
+                // MinLon below MaxLon. For example, 170 to -170 becomes 170 to 190. The west bound
+                // moves only with the east bound, so a chart across 0° (-5 to 5) stays as given.
+                if (chartData.MinLon < 0 && chartData.MaxLon < 0)
                 {
                     chartData.MinLon += 360;
                 }

@@ -22,27 +22,30 @@ namespace CellSelect.Readers
             try
             {
                 // ファイル読み込み
-                StreamReader openFile = new StreamReader(filePath, Encoding.GetEncoding("shift_jis"));
-                // csv 格納変数
-                string strCsvLine = "";
-
-                // ファイルが読み込めない行になるまで
-                while (!openFile.EndOfStream)
+                // The file is closed on every path, a failed read included.
+                using (StreamReader openFile = new StreamReader(filePath, Encoding.GetEncoding("shift_jis")))
                 {
-                    // csv ファイル 1行取得
-                    strCsvLine = openFile.ReadLine();
+                    // csv 格納変数
+                    string strCsvLine = "";
 
-                    // 空行でない かつ #始まりでない
-                    if (!string.IsNullOrWhiteSpace(strCsvLine) && strCsvLine[0] != '#')
+                    // ファイルが読み込めない行になるまで
+                    while (!openFile.EndOfStream)
                     {
-                        // チャートNo
-                        string strChartNo = "";
+                        // csv ファイル 1行取得
+                        strCsvLine = openFile.ReadLine();
 
-                        // チャートNo取得
-                        if (lineToChartNo(strCsvLine, out strChartNo))
+                        // 空行でない かつ #始まりでない
+                        if (!string.IsNullOrWhiteSpace(strCsvLine) && strCsvLine[0] != '#')
                         {
-                            // csv データ 格納
-                            chartNoList.Add(strChartNo);
+                            // チャートNo
+                            string strChartNo = "";
+
+                            // チャートNo取得
+                            if (lineToChartNo(strCsvLine, out strChartNo))
+                            {
+                                // csv データ 格納
+                                chartNoList.Add(strChartNo);
+                            }
                         }
                     }
                 }

@@ -18,6 +18,7 @@ namespace CellSelect.Tests
         class HarborCellFileReader : HarborCellReader { public string Path; protected override string getFilePath(string f) { return Path; } }
         class CountryFileReader : CountryReader { public string Path; protected override string getFilePath(string f) { return Path; } }
         class RegionListFileReader : RegionListReader { public string Path; protected override string getFilePath(string f) { return Path; } }
+        class ChartDataFileReader : ChartDataReader { public string Path; protected override string getFilePath(string f) { return Path; } }
 
         static string write(params string[] lines)
         {
@@ -106,6 +107,12 @@ namespace CellSelect.Tests
             Assert.Equal(9, storage.HarborCellDictionary.Count);
             Assert.Equal(new[] { 3, 6, 12 }, storage.CellPriceSpanList);
             Assert.Equal(10, storage.Tax);
+            // Charts across 0° and across 180° are taken; only a truly upset range is refused.
+            var chartWarns = new List<string>();
+            Assert.True(read(new ChartDataFileReader { Path = write("9000,0,M,M,1,50,-5,51,5", "9001,0,D,D,1,50,170,51,-170", "9002,0,U,U,1,50,20,51,10") }, storage, chartWarns));
+            ChartData meridian = storage.ChartDataDictionary[ChartData.CreateKey("9000", 0)], dateline = storage.ChartDataDictionary[ChartData.CreateKey("9001", 0)];
+            Assert.Equal(new[] { -5.0, 5, 170, 190 }, new[] { meridian.MinLon, meridian.MaxLon, dateline.MinLon, dateline.MaxLon });
+            Assert.Single(chartWarns);
         }
     }
 }

@@ -140,6 +140,7 @@ namespace CellSelect {
         {
             GuideImageForm f = new GuideImageForm(GuidePictureBox.Image);
             f.ShowDialog(this);
+            f.Dispose();
         }
 
         private void GuideForm_Resize(object sender, EventArgs e)

@@ -1000,6 +1000,7 @@ namespace CellSelect
         {
             var aboutbox = new AboutBox(_mainFormControlsBiz.Storage);
             aboutbox.ShowDialog(this);
+            aboutbox.Dispose();
         }
 
         private void onlineUpdateToolStripMenuItem_Click(object sender, EventArgs e)

@@ -53,6 +53,8 @@ namespace CellSelect.CellSelectUserControl
             // Assigned before the loop because createMargin reads _labels.Count.
             _labels = labels;
 
+            // The previous labels are released, not only taken off the panel.
+            foreach (Control old in Controls.Cast<Control>().ToList()) old.Dispose();
             Controls.Clear();
             int height = 0;
             // Added last line first: the most recently added Top-docked control is placed highest,

@@ -412,7 +412,7 @@ namespace CellSelect.Business
             if (String.Compare(System.IO.Path.GetExtension(chkFile), ".xml", true) != 0)
             {
                 // 拡張子がxml以外の場合
-                chkFile += ".xml";
+                chkFile += "..xml";
             }
 
             // カートにあるセルリストを作成。子セルの名称リストを作成
@@ -447,7 +447,7 @@ namespace CellSelect.Business
                 }
 
                 xmlDocument.AppendChild(node);
-                xmlDocument.Save(chkFile);
+                xmlDocument.Save(fileName);
             }
             catch (Exception ex)
             {

@@ -471,9 +471,8 @@ namespace CellSelect.Business
                 }
                 try
                 {
-                    XmlReader reader = null;
                     // The file is closed on every path, the return on a parse error included.
-                    using (reader = XmlReader.Create(filePath))
+                    using (XmlReader reader = XmlReader.Create(filePath))
                     {
                         // ReadElementContentAsString already moves to the next node, so Read() is
                         // called only otherwise (a cellname right after another one was skipped).

@@ -80,7 +80,7 @@ namespace CellSelect.Readers
                     // need at least 11 columns. Short rows are skipped with a warning.
                     if (data.Length < COLUMN_NO_CELL_SIZE + storage.CellPriceSpanList.Count)
                     {
-                        warnList.Add(string.Format(MaintenanceString.DataNumberIsWrong, lineList[i]));
+                        warnList.Add(string.Format(MaintenanceString.DataNumberIsWrong, line));
                         continue;
                     }
 

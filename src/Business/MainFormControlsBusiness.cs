@@ -22,7 +22,6 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DotSpatial.Projections;
-using CellSelectExtent = DotSpatial.Data.Extent;
 
 namespace CellSelect.Business
 {
@@ -984,7 +983,7 @@ namespace CellSelect.Business
             var maxx = exts.MaxX;
             var maxy = exts.MaxY;
 
-            CellSelectExtent ext = new CellSelectExtent(minx, miny, maxx, maxy);
+            Extent ext = new Extent(minx, miny, maxx, maxy);
             MoveMap(ext);
         }
 
@@ -992,7 +991,7 @@ namespace CellSelect.Business
         /// 指定ポイントがマップの中央に来る様にマップを移動します。
         /// </summary>
         /// <param name="ext"></param>
-        public void MoveMap(CellSelectExtent ext)
+        public void MoveMap(Extent ext)
         {
             var currentView = Map.ViewExtents;
             // An extent that is already fully visible leaves the map unchanged.
@@ -1002,7 +1001,7 @@ namespace CellSelect.Business
             }
             // First the map is only panned: the view keeps its current width and height and is
             // centred on the target extent.
-            var moveExt = new CellSelectExtent(
+            var moveExt = new Extent(
                 ext.Center.X - (currentView.Width / 2),
                 ext.Center.Y - (currentView.Height / 2),
                 ext.Center.X + (currentView.Width / 2),
@@ -1395,7 +1394,7 @@ namespace CellSelect.Business
             Map.ViewExtents = ext;
         }
 
-        private CellSelectExtent getDefaultViewExtent()
+        private Extent getDefaultViewExtent()
         {
             // The default view covers longitude 122 to 153 and latitude 18 to 50. The values are
             // given as WGS84 degrees in x,y order.
@@ -1407,7 +1406,7 @@ namespace CellSelect.Business
             // Both corner points are reprojected in place to Web Mercator, the map's projection.
             // The array then holds minx, miny, maxx, maxy for the Extent constructor.
             Reproject.ReprojectPoints(latlng, null, ProjectionUtil.WGS84, ProjectionUtil.WebMerc, 0, 2);
-            var defaultExt = new CellSelectExtent(latlng);
+            var defaultExt = new Extent(latlng);
             return defaultExt;
         }
 

@@ -340,7 +340,7 @@ namespace CellSelect.Business
                 _cartPanelBusiness.Panel.Visible = true;
 
                 SelectCellFunction.Deactivate();
-                Map.FunctionMode = (FunctionMode)4;
+                Map.FunctionMode = FunctionMode.Pan;
                 Status.OperationMode = mode;
 
                 _cartPanelBusiness.Activate();

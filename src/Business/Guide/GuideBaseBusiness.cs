@@ -132,7 +132,7 @@ namespace CellSelect.Business.Guide
             // Agency mode and the enum's zero value both try the Agency-suffixed key first. For
             // example, page 2 reads Title2Agency and falls back to Title2 when that is missing or
             // empty.
-            string key = _status.AppMode == AppMode.Agency || (int)_status.AppMode == 0 ?
+            string key = _status.AppMode == AppMode.Agency || _status.AppMode == AppMode.Assosiation ?
                         "Title" + pageIndex + "Agency" :
                         "Title" + pageIndex;
             title = res.GetString(key);
@@ -154,7 +154,7 @@ namespace CellSelect.Business.Guide
         protected string[] getGuide(ResourceManager res, int pageIndex)
         {
             string guides = "";
-            string key = _status.AppMode == AppMode.Agency || (int)_status.AppMode == 0 ?
+            string key = _status.AppMode == AppMode.Agency || _status.AppMode == AppMode.Assosiation ?
                             "Message" + pageIndex + "Agency" :
                             "Message" + pageIndex;
             guides = res.GetString(key);
@@ -178,7 +178,7 @@ namespace CellSelect.Business.Guide
         protected Image getImage(ResourceManager res, int pageIndex)
         {
             Image image = null;
-            string key = _status.AppMode == AppMode.Agency || (int)_status.AppMode == 0 ?
+            string key = _status.AppMode == AppMode.Agency || _status.AppMode == AppMode.Assosiation ?
                             "Image" + pageIndex + "Agency" :
                             "Image" + pageIndex;
             // A resource under this key that is not an Image yields null from the cast and is

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DotSpatial.Data;
 using CellSelect.CellSelectUserControl;
 using CellSelect.Util;
+using CellSelect.Constants;
 using CellSelect.Datas;
 using CellSelect.Message;
 using CellSelect.Business.Guide;
@@ -427,7 +428,7 @@ namespace CellSelect.Business
             int totalPrice = 0;
             // Reads the six level rows (levels 1 to 6) of the breakdown grid filled by
             // UpdatePanelView above. Column 1 is count, 2 is unit price and 3 is total.
-            for (int i = 0; i < 6; ++i)
+            for (int i = 0; i < CellSelectConstants.CELL_LEVEL_MAX; ++i)
             {
                 totalCount += int.Parse(cellInfoControl[1, i].Value.ToString());
                 totalPrice += int.Parse(cellInfoControl[3, i].Value.ToString());

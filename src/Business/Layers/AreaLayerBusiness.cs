@@ -1,3 +1,4 @@
+using CellSelect.Constants;
 using CellSelect.Datas;
 using DotSpatial.Controls;
 using DotSpatial.Symbology;
@@ -46,7 +47,7 @@ namespace CellSelect.Business.Layers
             _layer.IsVisible = status.AreaVisible;
 
             // step1 : 通常の色で塗りつぶし
-            for (int i = 1; i <= 6; i++)
+            for (int i = 1; i <= CellSelectConstants.CELL_LEVEL_MAX; i++)
             {
                 string filter = "";
                 // Levels run 1 to 6 and index LayerVisibleList from 0, so the list needs at least
@@ -75,7 +76,7 @@ namespace CellSelect.Business.Layers
             }
 
             // step2 : ピックアップされた海域の色で塗りつぶし
-            for (int i = 1; i <= 6; i++)
+            for (int i = 1; i <= CellSelectConstants.CELL_LEVEL_MAX; i++)
             {
                 string filter = "";
                 if (status.LayerVisibleList[i - 1] == false)

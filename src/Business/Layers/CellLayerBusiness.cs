@@ -1,3 +1,4 @@
+using CellSelect.Constants;
 using CellSelect.Datas;
 using DotSpatial.Controls;
 using DotSpatial.Data;
@@ -48,7 +49,7 @@ namespace CellSelect.Business.Layers
             psym.Categories.Clear();
 
             // step1 : 通常の色で塗りつぶし（全体として）
-            for (int i = 1; i <= 6; i++)
+            for (int i = 1; i <= CellSelectConstants.CELL_LEVEL_MAX; i++)
             {
                 string filter = "";
                 // Levels 1 to 6 index LayerVisibleList from 0, so the list needs at least six
@@ -79,7 +80,7 @@ namespace CellSelect.Business.Layers
             if (status.PurchasedCellVisible == true)
             {
                 // step2 : 既存収得品色で塗りつぶし
-                for (int i = 1; i <= 6; i++)
+                for (int i = 1; i <= CellSelectConstants.CELL_LEVEL_MAX; i++)
                 {
                     string filter = "";
                     if (status.LayerVisibleList[i - 1] == false)
@@ -102,7 +103,7 @@ namespace CellSelect.Business.Layers
             }
 
             // step3 : カート内の色で塗りつぶし
-            for (int i = 1; i <= 6; i++)
+            for (int i = 1; i <= CellSelectConstants.CELL_LEVEL_MAX; i++)
             {
                 string filter = "";
                 if (status.LayerVisibleList[i - 1] == false)
@@ -129,7 +130,7 @@ namespace CellSelect.Business.Layers
             }
 
             // step4 : 一覧のチェック済みの色で塗りつぶし
-            for (int i = 1; i <= 6; i++)
+            for (int i = 1; i <= CellSelectConstants.CELL_LEVEL_MAX; i++)
             {
                 string filter = "";
                 if (status.LayerVisibleList[i - 1] == false)
@@ -153,7 +154,7 @@ namespace CellSelect.Business.Layers
             }
 
             // step5 : ピックアップされたセルの色で塗りつぶし
-            for (int i = 1;  i <= 6; i++)
+            for (int i = 1;  i <= CellSelectConstants.CELL_LEVEL_MAX; i++)
             {
                 string filter = "";
                 if (status.LayerVisibleList[i-1] == false)

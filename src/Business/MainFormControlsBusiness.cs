@@ -1369,9 +1369,9 @@ namespace CellSelect.Business
         {
             // A null argument toggles the current state; a value sets it. The other Change...State
             // methods follow the same rule.
-            var changevalue = value ?? (bool?)(!Status.IsDrawLonLatLine);
-            Status.IsDrawLonLatLine = (bool)changevalue;
-            LonLatLineFunction.IsDrawLine = (bool)changevalue;
+            var changevalue = value ?? !Status.IsDrawLonLatLine;
+            Status.IsDrawLonLatLine = changevalue;
+            LonLatLineFunction.IsDrawLine = changevalue;
         }
 
         /// <summary>
@@ -1416,8 +1416,8 @@ namespace CellSelect.Business
         /// <param name="value"></param>
         public void ChangeOfflineModeState(bool? value = null)
         {
-            var changevalue = value ?? (bool?)(!Status.IsOfflineMode);
-            Status.IsOfflineMode = (bool)changevalue;
+            var changevalue = value ?? !Status.IsOfflineMode;
+            Status.IsOfflineMode = changevalue;
             if (Status.IsOfflineMode)
             {
                 // Offline mode forces the local Shapefile base map, because the GSI and
@@ -1438,8 +1438,8 @@ namespace CellSelect.Business
         /// <param name="value"></param>
         public void ChangeGuideOnStartUpState(bool? value = null)
         {
-            var changevalue = value ?? (bool?)(!Status.IsAvoidStartupGuide);
-            Status.IsAvoidStartupGuide = (bool)changevalue;
+            var changevalue = value ?? !Status.IsAvoidStartupGuide;
+            Status.IsAvoidStartupGuide = changevalue;
         }
 
         /// <summary>
@@ -1448,8 +1448,8 @@ namespace CellSelect.Business
         /// <param name="value"></param>
         public void ChangeConfirmUpdateOnStartUpState(bool? value = null)
         {
-            var changevalue = value ?? (bool?)(!Status.IsAvoidConfirmUpdate);
-            Status.IsAvoidConfirmUpdate = (bool)changevalue;
+            var changevalue = value ?? !Status.IsAvoidConfirmUpdate;
+            Status.IsAvoidConfirmUpdate = changevalue;
         }
 
         /// <summary>
@@ -1458,10 +1458,10 @@ namespace CellSelect.Business
         /// <param name="value"></param>
         public void ChangeDrawCellInfoState(bool? value = null)
         {
-            var changevalue = value ?? (bool?)(!Status.IsDrawCellInfo);
-            Status.IsDrawCellInfo = (bool)changevalue;
+            var changevalue = value ?? !Status.IsDrawCellInfo;
+            Status.IsDrawCellInfo = changevalue;
 
-            ViewCellInfoFunction.IsDrawCellInfo = (bool)changevalue;
+            ViewCellInfoFunction.IsDrawCellInfo = changevalue;
         }
 
         /// <summary>
@@ -1470,10 +1470,10 @@ namespace CellSelect.Business
         /// <param name="value"></param>
         public void ChangeDrawHarborInfoState(bool? value = null)
         {
-            var changevalue = value ?? (bool?)(!Status.IsDrawHarborInfo);
-            Status.IsDrawHarborInfo = (bool)changevalue;
+            var changevalue = value ?? !Status.IsDrawHarborInfo;
+            Status.IsDrawHarborInfo = changevalue;
 
-            ViewHarborInfoFunction.IsDrawHarborInfo = (bool)changevalue;
+            ViewHarborInfoFunction.IsDrawHarborInfo = changevalue;
         }
 
         /// <summary>

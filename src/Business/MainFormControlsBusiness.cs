@@ -978,13 +978,8 @@ namespace CellSelect.Business
         {
             // An unknown dataset name throws KeyNotFoundException.
             var exts = Status.CellDict[dataSetName].GetExtent();
-            var minx = exts.MinX;
-            var miny = exts.MinY;
-            var maxx = exts.MaxX;
-            var maxy = exts.MaxY;
 
-            Extent ext = new Extent(minx, miny, maxx, maxy);
-            MoveMap(ext);
+            MoveMap(new Extent(exts.MinX, exts.MinY, exts.MaxX, exts.MaxY));
         }
 
         /// <summary>
@@ -1390,8 +1385,7 @@ namespace CellSelect.Business
         /// </summary>
         public void DisplayAllMap()
         {
-            var ext = getDefaultViewExtent();
-            Map.ViewExtents = ext;
+            Map.ViewExtents = getDefaultViewExtent();
         }
 
         private Extent getDefaultViewExtent()
@@ -1406,8 +1400,7 @@ namespace CellSelect.Business
             // Both corner points are reprojected in place to Web Mercator, the map's projection.
             // The array then holds minx, miny, maxx, maxy for the Extent constructor.
             Reproject.ReprojectPoints(latlng, null, ProjectionUtil.WGS84, ProjectionUtil.WebMerc, 0, 2);
-            var defaultExt = new Extent(latlng);
-            return defaultExt;
+            return new Extent(latlng);
         }
 
         /// <summary>
@@ -1533,8 +1526,7 @@ namespace CellSelect.Business
         /// <returns>(住所データオブジェクトを格納したリストを返す。HTMLファイルのパースに失敗したら0件の空リスト)</returns>
         public async Task<IEnumerable<object[]>> GetSearchAddressResultAsync(string keyword)
         {
-            IEnumerable<object[]> addresses = await _netAccessBusiness.GetSearchAddressResultAsync(keyword);
-            return addresses;
+            return await _netAccessBusiness.GetSearchAddressResultAsync(keyword);
         }
 
         /// <summary>

@@ -36,8 +36,6 @@ namespace CellSelect.Business
         /// <param name="autoCheck"></param>
         public void UpdateCellListView(bool autoCheck)
         {
-            var status = _mainBusiness.Status;
-
             // Rebuilt on every call. Row indexes later passed in by the panel point into this
             // list, so it must match the rows last sent to the grid.
             _cellListAtCellListView = createCellListAtCellListView();
@@ -87,7 +85,6 @@ namespace CellSelect.Business
         private IList<DisplayCellBase> createCellListAtCellListView()
         {
             var status = _mainBusiness.Status;
-            var storage = _mainBusiness.Storage;
 
             // セル一覧：不表示になっているセルは最初から弾いておく
             var cellListAtCellListView = status.SearchedCellList
@@ -287,8 +284,7 @@ namespace CellSelect.Business
 
         public void ShowGuide()
         {
-            var guideBusiness = new Guide.GuideCellListPutInBusiness(_mainBusiness.Status, _panel.Parent);
-            guideBusiness.Run();
+            new Guide.GuideCellListPutInBusiness(_mainBusiness.Status, _panel.Parent).Run();
         }
 
         public void ClearCellListSelection()

@@ -58,8 +58,7 @@ namespace CellSelect.Business
         /// </summary>
         public bool IsVisibleDatasetNameOnMap(string cellName)
         {
-            var status = _status;
-            var cell = status.CellDict[cellName];
+            var cell = _status.CellDict[cellName];
 
             // セルレベルによる表示制限
             if (!cell.IsVisibleByCellLevel(_status.LayerVisibleList))

@@ -47,7 +47,6 @@ namespace CellSelect.Business
         public async void ExecuteUpdate()
         {
             Storage _store = _mainBusiness.Storage;
-            Status _status = _mainBusiness.Status;
             string errMsg = string.Empty;
             Tuple<int, int> ver;
 

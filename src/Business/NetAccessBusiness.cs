@@ -43,13 +43,11 @@ namespace CellSelect.Business
             // Each row is the address without "/", a fixed type label, and "longitude,latitude".
             // Rows are built only when the caller enumerates them, so a candidate with no address,
             // longitude or latitude element throws at that point.
-            var result = orderedResult.Select(c => new object[] {
+            return orderedResult.Select(c => new object[] {
                 c.address,
                 "住所",
                 c.c.Element(ELEMENT_NAME_LONGITUDE).Value + "," + c.c.Element(ELEMENT_NAME_LATITUDE).Value,
             });
-
-            return result;
         }
 
         /// <summary>

@@ -37,16 +37,12 @@ namespace CellSelect.Business
         /// <returns>エラー時メッセージ</returns>
         public string ExportCellList(string fileName)
         {
-            string chkFile = "";
-
             // 拡張子をチェックする。
-            chkFile = fileName;
             // The extension check ignores case, so ".TXT" is accepted. Any other extension returns
             // an error before anything is written.
             if (String.Compare(System.IO.Path.GetExtension(fileName), ".txt", true) != 0)
             {
                 // 拡張子がtxt以外の場合
-                chkFile += "..txt";
                 return CommonStrings.MsgFileWriteError;
             }
 

@@ -84,8 +84,7 @@ namespace CellSelect.Business
                                     else
                                     {
                                         chartList.Add(line);
-                                        var ChartStr = changeChartNo(line);
-                                        chartStandardList.Add(ChartStr);
+                                        chartStandardList.Add(changeChartNo(line));
                                     }
                                 } //endwhile
 
@@ -153,8 +152,7 @@ namespace CellSelect.Business
                                                     else
                                                     {
                                                         chartList.Add(wSheet[i + 1, 1].ToString());
-                                                        var ChartStr = changeChartNo(wSheet[i + 1, 1].ToString());
-                                                        chartStandardList.Add(ChartStr);
+                                                        chartStandardList.Add(changeChartNo(wSheet[i + 1, 1].ToString()));
                                                     }
                                                 }
                                             }
@@ -664,11 +662,10 @@ namespace CellSelect.Business
                     }
                 }
 
-                var topCellNo = topRow;
                 var startColNo = topCol - 1;
                 for (int i = 0; i < readRowCount; i++)
                 {
-                    var nCellNo = topCellNo + i;
+                    var nCellNo = topRow + i;
                     var dataNoS = string.Empty;
                     // Excel arrays are 1-based, so the last column is GetUpperBound, not GetLength - 1 (its marks were missed).
                     for (int j = startColNo; j <= wSheet.GetUpperBound(1); j++)
@@ -1171,8 +1168,7 @@ namespace CellSelect.Business
                         double latAmQ = double.Parse(latValArr[1].Substring(0, latValArr[1].Length - 2));
                         int latFlg = 1;
                         // Any suffix other than "'N" is taken as south.
-                        int tmpLatFlg = latValArr[1].Substring(latValArr[1].Length - 2, 2) == "'N" ? 1 : -1;
-                        latFlg = tmpLatFlg;
+                        latFlg = latValArr[1].Substring(latValArr[1].Length - 2, 2) == "'N" ? 1 : -1;
                         var calLatVal = (latDQ + (latAmQ / 60)) * latFlg;
 
                         //経度
@@ -1184,8 +1180,7 @@ namespace CellSelect.Business
                         int longFlg = 1;
                         // Any suffix other than "'E" is taken as west. Example: "139-45.600'E"
                         // gives 139.76.
-                        int tmpLongFlg = longValArr[1].Substring(longValArr[1].Length - 2, 2) == "'E" ? 1 : -1;
-                        longFlg = tmpLongFlg;
+                        longFlg = longValArr[1].Substring(longValArr[1].Length - 2, 2) == "'E" ? 1 : -1;
                         var calLongVal = (longDQ + (longAmQ / 60)) * longFlg;
 
                         crdList.Add(new DotSpatial.Topology.Coordinate(calLongVal, calLatVal));

@@ -25,7 +25,7 @@ namespace CellSelect.Business.Layers
             var cellInfDict = new Dictionary<string, DisplayCellBase>();
 
             // パックなどに含まれる海域
-            var displayCellTop = new List<string>();
+            var packMemberNames = new List<string>();
             foreach (var cellPack in storage.CellPackDictionary.Values)
             {
                 switch (cellPack.CellType)
@@ -51,18 +51,18 @@ namespace CellSelect.Business.Layers
                 }
                 // Member names are recorded for every pack type, including types the switch
                 // ignores, so those members never appear as standalone cells.
-                displayCellTop.AddRange(cellPack.InnerDatasetNameList);
+                packMemberNames.AddRange(cellPack.InnerDatasetNameList);
             }
 
             // パックなどに含まれない海域
-            foreach (var area in storage.CellDictionary.Values)
+            foreach (var cell in storage.CellDictionary.Values)
             {
                 // A cell outside every pack is shown only if it has an area entry. Cells without
                 // one are left out.
-                if (displayCellTop.Contains(area.DataSetName) == false
-                    && storage.AreaDictionary.ContainsKey(area.DataSetName))
+                if (packMemberNames.Contains(cell.DataSetName) == false
+                    && storage.AreaDictionary.ContainsKey(cell.DataSetName))
                 {
-                    cellInfDict.Add(area.DataSetName, new DisplayCell(area, storage.AreaDictionary[area.DataSetName]));
+                    cellInfDict.Add(cell.DataSetName, new DisplayCell(cell, storage.AreaDictionary[cell.DataSetName]));
                 }
             }
 

@@ -148,11 +148,11 @@ namespace CellSelect.Business
             {
                 var selected = false;
                 var cellTitle = storage.TitleDictionary.ContainsKey(item.DataSetName) ? storage.TitleDictionary[item.DataSetName].GetTitle() : "";
-                var view = _priceBusiness.GetCellPrice(item);
+                var price = _priceBusiness.GetCellPrice(item);
                 var cellPrice = string.Empty;
-                if (view != null)
+                if (price != null)
                 {
-                    cellPrice = view.Value.ToString("#,0");
+                    cellPrice = price.Value.ToString("#,0");
                 }
                 else
                 {
@@ -169,12 +169,12 @@ namespace CellSelect.Business
                 }
                 var cellCount = item.GetCellCount();
                 orderList[item.Country].Count += cellCount;
-                orderList[item.Country].TotalPrice += view ?? 0;
+                orderList[item.Country].TotalPrice += price ?? 0;
 
                 if (item.Country == "JP")
                 {
                     cellInfo[item.Level].Count += cellCount;
-                    cellInfo[item.Level].TotalPrice += view ?? 0;
+                    cellInfo[item.Level].TotalPrice += price ?? 0;
                 }
             }
             _panel.UpdateCellList(rows);
@@ -392,7 +392,7 @@ namespace CellSelect.Business
                 };
                 result.Add(cellInfo);
             }
-            var cellInfo1 = new string[]
+            var taxIncludedInfo = new string[]
             {
                 "(" + CartPanelStrings.TaxIncluded,
                 string.Empty, 
@@ -400,7 +400,7 @@ namespace CellSelect.Business
                 this.includeTax(totalPrice).ToString("#,0"), 
                 CommonStrings.CurrencyUnit + ")"
             };
-            result.Add(cellInfo1);
+            result.Add(taxIncludedInfo);
 
             return result;
         }
@@ -518,19 +518,19 @@ namespace CellSelect.Business
             }
             // パック対象外
             var normalCellList = cartCellList.Except(setCellList).ToList();
-            foreach (var l in normalCellList)
+            foreach (var cell in normalCellList)
             {
                 int price = 0;
                 string cellTitle = string.Empty;
                 string cellLevel = CommonStrings.CellPack;
-                var cellPrice = _priceBusiness.GetCellPrice(l);
+                var cellPrice = _priceBusiness.GetCellPrice(cell);
                 price = cellPrice != null ? cellPrice.Value : 0;
-                if (!(l is DisplayPackCell))
+                if (!(cell is DisplayPackCell))
                 {
-                    cellTitle = "\"" + storage.TitleDictionary[l.DataSetName].GetTitle() + "\"";
-                    cellLevel = StringUtil.GetCellLevel(l.Level);
+                    cellTitle = "\"" + storage.TitleDictionary[cell.DataSetName].GetTitle() + "\"";
+                    cellLevel = StringUtil.GetCellLevel(cell.Level);
                 }
-                countryLevelCellList[l.Country].Add(this.toString(l.DataSetName, cellTitle, cellLevel, "\"\\" + price.ToString("#,0") + "\""));
+                countryLevelCellList[cell.Country].Add(this.toString(cell.DataSetName, cellTitle, cellLevel, "\"\\" + price.ToString("#,0") + "\""));
             }
 
             ret.Add(string.Empty);

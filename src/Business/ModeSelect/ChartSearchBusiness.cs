@@ -135,10 +135,10 @@ namespace CellSelect.Business.ModeSelect
             _mainBusiness.ClearSelectionFromCellList();
 
             // CELL名リストを取得
-            var gg = getCellNameList(chartNoSet, mode);
+            var cellNameList = getCellNameList(chartNoSet, mode);
 
             // CELLを変更
-            _mainBusiness.ChangeCurrentCells(gg);
+            _mainBusiness.ChangeCurrentCells(cellNameList);
         }
 
         /// <summary>
@@ -182,16 +182,16 @@ namespace CellSelect.Business.ModeSelect
             // The region is the union of the chart's cell extents, and cells missing from CellDict
             // are skipped. Extents (0,0)-(2,2) and (1,-1)-(3,1) give (0,-1)-(3,2). If no cell is
             // found, MoveMap gets null.
-            foreach (var data in storage.ChartDataDictionary.Values
+            foreach (var cellName in storage.ChartDataDictionary.Values
                 .Where(cd => cd.ChartNo == chartNo && cd.SubNo == subNo)
                 .Select(cd => cd.CellList).First())
             {
-                if (!status.CellDict.ContainsKey(data))
+                if (!status.CellDict.ContainsKey(cellName))
                 {
                     continue;
                 }
 
-                var extent = status.CellDict[data].GetExtent();
+                var extent = status.CellDict[cellName].GetExtent();
 
                 if (regionExtent == (DotSpatial.Data.Extent)null)
                 {

@@ -188,14 +188,14 @@ namespace CellSelect.Business.ModeSelect
         /// (1,-1)-(3,2) give (0,-1)-(3,2). First() throws if no harbour has this number, and the
         /// CellDict lookup throws for an unknown cell.
         /// </summary>
-        public void MoveSelectedCellPosition(int harborIndex)
+        public void MoveSelectedCellPosition(int harborNo)
         {
             Storage storage = _mainBusiness.Storage;
             bool isStart = true;
 
             double minX = 0.0, minY = 0.0, maxX = 0.0, maxY = 0.0;
 
-            foreach (string cellName in storage.HarborCellDictionary.Values.Where(cp => cp.No == harborIndex).Select(cp => cp.CellList).First())
+            foreach (string cellName in storage.HarborCellDictionary.Values.Where(cp => cp.No == harborNo).Select(cp => cp.CellList).First())
             {
                 Extent ex = _mainBusiness.Status.CellDict[cellName].GetExtent();
 

@@ -515,9 +515,9 @@ namespace CellSelect.Business
 
             DrawLineFunction.Layer = Map.Layers[DrawLineLayerIndex] as IFeatureLayer;
 
-            RouteSearchBusiness searchPanel = (_searchPanelBusinessDict[Datas.CellSelectMode.Route] as RouteSearchBusiness);
+            RouteSearchBusiness routeSearchBusiness = (_searchPanelBusinessDict[Datas.CellSelectMode.Route] as RouteSearchBusiness);
 
-            DrawLineFunction.LineCreated += searchPanel.EndCreateRoute;
+            DrawLineFunction.LineCreated += routeSearchBusiness.EndCreateRoute;
 
             EditLineFunction = new EditLineFunction(Map)
             {
@@ -533,7 +533,7 @@ namespace CellSelect.Business
             };
             Map.MapFunctions.Add(DeleteVertexFunction);
             DeleteVertexFunction.Layer = Map.Layers[DrawLineLayerIndex] as IFeatureLayer;
-            DeleteVertexFunction.AllVertexDeleted += searchPanel.DeletedAllVertex;
+            DeleteVertexFunction.AllVertexDeleted += routeSearchBusiness.DeletedAllVertex;
             SelectCellFunction = new SelectCellFunction(Map, new CellStatusBusiness(Status))
             {
                 Name = "SelectCell"

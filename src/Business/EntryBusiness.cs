@@ -40,9 +40,9 @@ namespace CellSelect.Business
             if (appMode == AppMode.User)
             {
                 // ユーザー環境ファイルの読み込み
-                var readObj = new UserEnvReader();
+                var userEnvReader = new UserEnvReader();
                 string errMsg;
-                if (!readObj.ReadFile(storage, new List<string>(), out errMsg))
+                if (!userEnvReader.ReadFile(storage, new List<string>(), out errMsg))
                 {
                     // 読み込みが失敗したら、アプリケーションを終了する
                     MessageBoxUtil.ShowError(errMsg);
@@ -117,11 +117,11 @@ namespace CellSelect.Business
             {
                 // ユーザー更新ファイルを適用する
                 var maintenanceBiz = new MaintenanceBussiness(controlsBiz);
-                string aryStrResult;
-                aryStrResult = maintenanceBiz.UpdateDataFileAsync(filename);
-                if (!string.IsNullOrEmpty(aryStrResult))
+                string errorMessage;
+                errorMessage = maintenanceBiz.UpdateDataFileAsync(filename);
+                if (!string.IsNullOrEmpty(errorMessage))
                 {
-                    MessageBoxUtil.ShowError(aryStrResult);
+                    MessageBoxUtil.ShowError(errorMessage);
                 }
             }
             else

@@ -107,8 +107,8 @@ namespace CellSelect.Business
         /// <returns></returns>
         private bool readUpdateInfo(Storage storage, AppMode appMode)
         {
-            var readObj = new UpdateInfoReader();
-            storage.LocalUpdateInfo = readObj.ReadLocalDataFile();
+            var updateInfoReader = new UpdateInfoReader();
+            storage.LocalUpdateInfo = updateInfoReader.ReadLocalDataFile();
             // Only the local info can fail this step. A null program data info is passed to
             // Initialize as it is.
             if (storage.LocalUpdateInfo == null)
@@ -117,7 +117,7 @@ namespace CellSelect.Business
                 MessageBoxUtil.ShowError(CommonStrings.MsgFileReadError + "\n" + ResourceFileUtil.GetLocalResourceFilePath(CellSelectConstants.FILE_NAME_UPDATE_INFO));
                 return false;
             }
-            storage.ProgramDataUpdateInfo = readObj.ReadProgramDataFile();
+            storage.ProgramDataUpdateInfo = updateInfoReader.ReadProgramDataFile();
             // ResourceFileUtilの初期化
             ResourceFileUtil.Initialize(appMode, storage.LocalUpdateInfo, storage.ProgramDataUpdateInfo);
             return true;

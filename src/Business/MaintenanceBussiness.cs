@@ -46,24 +46,24 @@ namespace CellSelect.Business
         /// </summary>
         public async void ExecuteUpdate()
         {
-            Storage _store = _mainBusiness.Storage;
+            Storage storage = _mainBusiness.Storage;
             string errMsg = string.Empty;
             Tuple<int, int> ver;
 
             try
             {
-                ver = await NetAccessBusiness.GetUpdateDataVersion(_store.CellDataUrl);
+                ver = await NetAccessBusiness.GetUpdateDataVersion(storage.CellDataUrl);
             }
             catch (Exception ex)
             {
                 return;
             }
 
-            if (ver.Item1 > _store.AppVersion)
+            if (ver.Item1 > storage.AppVersion)
             {
                 if (MessageBoxUtil.ShowYesNo(string.Format(
                     UpdateStrings.MsgConfirmUpdateApp,
-                    _store.AppVersion,
+                    storage.AppVersion,
                     ver.Item1)) == DialogResult.No)
                 {
                     return;
@@ -71,11 +71,11 @@ namespace CellSelect.Business
 
                 errMsg = await UpdateApplicationAsync(ver.Item1, ver.Item2);
             }
-            else if (ver.Item2 > _store.CellVersion)
+            else if (ver.Item2 > storage.CellVersion)
             {
                 if (MessageBoxUtil.ShowYesNo(string.Format(
                     UpdateStrings.MsgConfirmUpdateData,
-                    _store.CellVersion,
+                    storage.CellVersion,
                     ver.Item2)) == DialogResult.No)
                 {
                     return;

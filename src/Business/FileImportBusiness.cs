@@ -350,11 +350,11 @@ namespace CellSelect.Business
                 }
 
                 // Everything from the first "(" on is dropped, after any prefix has been removed.
-                var hasBracket = tmpVal.IndexOf("(");
+                var bracketIndex = tmpVal.IndexOf("(");
 
-                if (hasBracket >= 0)
+                if (bracketIndex >= 0)
                 {
-                    retVal = tmpVal.Substring(0, hasBracket);
+                    retVal = tmpVal.Substring(0, bracketIndex);
                 }
             }
 
@@ -810,14 +810,14 @@ namespace CellSelect.Business
                                 // An empty line also ends this file.
                                 if (string.IsNullOrEmpty(line)) break;
 
-                                var cnvstr = line.Split(',');
+                                var fields = line.Split(',');
                                 // A line with fewer than two fields, or a second field containing
                                 // anything other than ASCII letters and digits, ends reading of
                                 // this file, not just this line. A quoted field fails the test as
                                 // well.
-                                if (cnvstr.GetLength(0) < 2 || Regex.IsMatch(cnvstr[1], "[^a-zA-Z0-9]")) break;
+                                if (fields.GetLength(0) < 2 || Regex.IsMatch(fields[1], "[^a-zA-Z0-9]")) break;
                                 //1セル1レコードにして
-                                dataSetNameList.Add(cnvstr[1]);
+                                dataSetNameList.Add(fields[1]);
                             }
                         }
                     }
@@ -1099,33 +1099,33 @@ namespace CellSelect.Business
                         // The field is degrees, then seven characters of minutes, then a
                         // hemisphere letter. Example: "13512.3456E" gives 135 + 12.3456 / 60 =
                         // 135.20576.
-                        double longsDQ = double.Parse(longsVal.Substring(0, longsVal.Length - 8));
-                        double longsAmQ = double.Parse(longsVal.Substring(longsVal.Length - 8, 7));
-                        string longsHex = longsVal.Substring(longsVal.Length - 1);
+                        double longsDegrees = double.Parse(longsVal.Substring(0, longsVal.Length - 8));
+                        double longsMinutes = double.Parse(longsVal.Substring(longsVal.Length - 8, 7));
+                        string longsHemisphere = longsVal.Substring(longsVal.Length - 1);
                         double longsFlg = 1;
 
                         // Only "W" makes the longitude negative; any other letter is read as east.
-                        if (longsHex == "W")
+                        if (longsHemisphere == "W")
                         {
                             longsFlg = -1;
                         }
-                        var calLongsVal = (longsDQ + (longsAmQ / 60)) * longsFlg;
+                        var calLongsVal = (longsDegrees + (longsMinutes / 60)) * longsFlg;
 
                         //緯度
                         string latVal = valArr[1];
                         // Same layout as longitude. Example: "3530.0000N" gives 35 + 30 / 60 =
                         // 35.5.
-                        double latDQ = double.Parse(latVal.Substring(0, latVal.Length - 8));
-                        double latAmQ = double.Parse(latVal.Substring(latVal.Length - 8, 7));
-                        string latHex = latVal.Substring(latVal.Length - 1);
+                        double latDegrees = double.Parse(latVal.Substring(0, latVal.Length - 8));
+                        double latMinutes = double.Parse(latVal.Substring(latVal.Length - 8, 7));
+                        string latHemisphere = latVal.Substring(latVal.Length - 1);
                         double latFlg = 1;
 
                         // Only "S" makes the latitude negative; any other letter is read as north.
-                        if (latHex == "S")
+                        if (latHemisphere == "S")
                         {
                             latFlg = -1;
                         }
-                        var calLatVal = (latDQ + (latAmQ / 60)) * latFlg;
+                        var calLatVal = (latDegrees + (latMinutes / 60)) * latFlg;
 
                         crdList.Add(new DotSpatial.Topology.Coordinate(calLongsVal, calLatVal));
                         index++;
@@ -1164,24 +1164,24 @@ namespace CellSelect.Business
                         // hemisphere letter. Example: "35-30.000'N" gives 35 + 30 / 60 = 35.5.
                         string[] latValArr = latVal.Split('-');
 
-                        double latDQ = double.Parse(latValArr[0]);
-                        double latAmQ = double.Parse(latValArr[1].Substring(0, latValArr[1].Length - 2));
+                        double latDegrees = double.Parse(latValArr[0]);
+                        double latMinutes = double.Parse(latValArr[1].Substring(0, latValArr[1].Length - 2));
                         int latFlg = 1;
                         // Any suffix other than "'N" is taken as south.
                         latFlg = latValArr[1].Substring(latValArr[1].Length - 2, 2) == "'N" ? 1 : -1;
-                        var calLatVal = (latDQ + (latAmQ / 60)) * latFlg;
+                        var calLatVal = (latDegrees + (latMinutes / 60)) * latFlg;
 
                         //経度
                         string longVal = valArr[2];
                         string[] longValArr = longVal.Split('-');
 
-                        double longDQ = double.Parse(longValArr[0]);
-                        double longAmQ = double.Parse(longValArr[1].Substring(0, longValArr[1].Length - 2));
+                        double longDegrees = double.Parse(longValArr[0]);
+                        double longMinutes = double.Parse(longValArr[1].Substring(0, longValArr[1].Length - 2));
                         int longFlg = 1;
                         // Any suffix other than "'E" is taken as west. Example: "139-45.600'E"
                         // gives 139.76.
                         longFlg = longValArr[1].Substring(longValArr[1].Length - 2, 2) == "'E" ? 1 : -1;
-                        var calLongVal = (longDQ + (longAmQ / 60)) * longFlg;
+                        var calLongVal = (longDegrees + (longMinutes / 60)) * longFlg;
 
                         crdList.Add(new DotSpatial.Topology.Coordinate(calLongVal, calLatVal));
                     }

@@ -201,12 +201,12 @@ namespace CellSelect.Business
                                     // セルのあるループ
                                     for (int i = 0; i < adrsRowNum; i++)
                                     {
-                                        int calcI = topRow + i;
+                                        int valueRow = topRow + i;
                                         // 列方向のループ
                                         for (int j = 0; j < adrsColNum; j++)
                                         {
-                                            int calcJ = valueTopCol + j;
-                                            var valueObj = values[calcI, calcJ];
+                                            int valueCol = valueTopCol + j;
+                                            var valueObj = values[valueRow, valueCol];
                                             if (valueObj != null)
                                             {
                                                 // 該当ならリストに書き込む デフォルトはセルの名前が書き込まれている
@@ -264,7 +264,7 @@ namespace CellSelect.Business
                                     // 開始範囲を指定
                                     dynamic cellBegin = xlCells[topRow, topCol];
                                     dynamic cellEnd = xlCells[maxAdrsRow, maxAdrsCol];
-                                    dynamic begin = xlCellSheet.Range[cellBegin, cellEnd];
+                                    dynamic outputRange = xlCellSheet.Range[cellBegin, cellEnd];
                                     try
                                     {
                                         try
@@ -272,7 +272,7 @@ namespace CellSelect.Business
                                             // The whole array is written in one call. Its size
                                             // (adrsRowNum × adrsColNum) must match the range from
                                             // cellBegin to cellEnd.
-                                            begin.Value = outputValues;
+                                            outputRange.Value = outputValues;
                                             xlBook.Save();
                                         }
                                         catch (Exception ex)
@@ -286,7 +286,7 @@ namespace CellSelect.Business
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(xlCells);
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(cellBegin);
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(cellEnd);
-                                        System.Runtime.InteropServices.Marshal.ReleaseComObject(begin);
+                                        System.Runtime.InteropServices.Marshal.ReleaseComObject(outputRange);
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(cellLicenseIDTitle);
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(cellLicenseID);
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(cellContractTitle);

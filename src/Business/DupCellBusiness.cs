@@ -241,11 +241,11 @@ namespace CellSelect.Business
         {
             // Only the exact culture name "en" gets the English title, so "en-US" gets the
             // Japanese one. A dataset with no entry gives an empty title.
-            var ci = Thread.CurrentThread.CurrentUICulture.Name;
+            var cultureName = Thread.CurrentThread.CurrentUICulture.Name;
             var title = "";
             if (_mainBusiness.Storage.TitleDictionary.ContainsKey(datasetName))
             {
-                if (ci == "en")
+                if (cultureName == "en")
                 {
                     title = _mainBusiness.Storage.TitleDictionary[datasetName].TitleE;
                 }

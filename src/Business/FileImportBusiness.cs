@@ -665,14 +665,14 @@ namespace CellSelect.Business
                 var startColNo = topCol - 1;
                 for (int i = 0; i < readRowCount; i++)
                 {
-                    var nCellNo = topRow + i;
+                    var row = topRow + i;
                     var dataNoS = string.Empty;
                     // Excel arrays are 1-based, so the last column is GetUpperBound, not GetLength - 1 (its marks were missed).
                     for (int j = startColNo; j <= wSheet.GetUpperBound(1); j++)
                     {
-                        if (wSheet[nCellNo, j] != null)
+                        if (wSheet[row, j] != null)
                         {
-                            var val = wSheet[nCellNo, j].ToString();
+                            var val = wSheet[row, j].ToString();
                             // The Length > 1 test keeps a lone "*" as it is. Example: "JP12345A*"
                             // becomes "JP12345A".
                             if (val.Last() == '*' && val.Length > 1)

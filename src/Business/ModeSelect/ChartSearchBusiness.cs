@@ -90,7 +90,7 @@ namespace CellSelect.Business.ModeSelect
         IList<string> getCellNameList(List<Tuple<string, int>> chartNoSet, ChartSearchMode mode)
         {
             var storage = _mainBusiness.Storage;
-            var cellDict = _mainBusiness.Status.CellDict.Values;
+            var cells = _mainBusiness.Status.CellDict.Values;
             var cellNameList = new List<string>();
 
             // 現在選択中の海図を取得
@@ -106,7 +106,7 @@ namespace CellSelect.Business.ModeSelect
                         break;
                     case ChartSearchMode.CellLevel:
                         // CELLが海図再外接矩形に含まれているならCELLを追加
-                        cellNameList.AddRange(cellDict.Where(i => i.GetOriginalExtent().Intersects(chart.GetExtent())).Select(i => i.CellName).ToList());
+                        cellNameList.AddRange(cells.Where(i => i.GetOriginalExtent().Intersects(chart.GetExtent())).Select(i => i.CellName).ToList());
                         break;
                 }
             }

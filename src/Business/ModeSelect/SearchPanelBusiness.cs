@@ -84,15 +84,15 @@ namespace CellSelect.Business.ModeSelect
                 return true;
             }
 
-            DialogResult r = MessageBoxUtil.ShowYesNoCancel(CommonStrings.MsgCellListClearConfirm);
-            switch (r)
+            DialogResult answer = MessageBoxUtil.ShowYesNoCancel(CommonStrings.MsgCellListClearConfirm);
+            switch (answer)
             {
                 case DialogResult.Yes:
                 case DialogResult.No:
                     // Yes and No share the clear-and-refresh path. Only Yes moves the selected ids
                     // into the cart first, so the cart summary refreshed below already includes
                     // them.
-                    if (r == DialogResult.Yes)
+                    if (answer == DialogResult.Yes)
                     {
                         foreach (string id in _mainBusiness.Status.SelectedCellList)
                         {

@@ -129,7 +129,7 @@ namespace CellSelect.Business.Guide
         protected string getTitle(ResourceManager res, int pageIndex)
         {
             string title = null;
-            // Agency mode and the enum's zero value both try the Agency-suffixed key first. For
+            // Agency and Assosiation modes both try the Agency-suffixed key first. For
             // example, page 2 reads Title2Agency and falls back to Title2 when that is missing or
             // empty.
             string key = _status.AppMode == AppMode.Agency || _status.AppMode == AppMode.Assosiation ?

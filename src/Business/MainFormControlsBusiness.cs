@@ -22,7 +22,6 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DotSpatial.Projections;
-using CellSelectExtent = DotSpatial.Data.Extent;
 
 namespace CellSelect.Business
 {
@@ -341,7 +340,7 @@ namespace CellSelect.Business
                 _cartPanelBusiness.Panel.Visible = true;
 
                 SelectCellFunction.Deactivate();
-                Map.FunctionMode = (FunctionMode)4;
+                Map.FunctionMode = FunctionMode.Pan;
                 Status.OperationMode = mode;
 
                 _cartPanelBusiness.Activate();
@@ -516,9 +515,9 @@ namespace CellSelect.Business
 
             DrawLineFunction.Layer = Map.Layers[DrawLineLayerIndex] as IFeatureLayer;
 
-            RouteSearchBusiness searchPanel = (_searchPanelBusinessDict[Datas.CellSelectMode.Route] as RouteSearchBusiness);
+            RouteSearchBusiness routeSearchBusiness = (_searchPanelBusinessDict[Datas.CellSelectMode.Route] as RouteSearchBusiness);
 
-            DrawLineFunction.LineCreated += searchPanel.EndCreateRoute;
+            DrawLineFunction.LineCreated += routeSearchBusiness.EndCreateRoute;
 
             EditLineFunction = new EditLineFunction(Map)
             {
@@ -534,7 +533,7 @@ namespace CellSelect.Business
             };
             Map.MapFunctions.Add(DeleteVertexFunction);
             DeleteVertexFunction.Layer = Map.Layers[DrawLineLayerIndex] as IFeatureLayer;
-            DeleteVertexFunction.AllVertexDeleted += searchPanel.DeletedAllVertex;
+            DeleteVertexFunction.AllVertexDeleted += routeSearchBusiness.DeletedAllVertex;
             SelectCellFunction = new SelectCellFunction(Map, new CellStatusBusiness(Status))
             {
                 Name = "SelectCell"
@@ -979,20 +978,15 @@ namespace CellSelect.Business
         {
             // An unknown dataset name throws KeyNotFoundException.
             var exts = Status.CellDict[dataSetName].GetExtent();
-            var minx = exts.MinX;
-            var miny = exts.MinY;
-            var maxx = exts.MaxX;
-            var maxy = exts.MaxY;
 
-            CellSelectExtent ext = new CellSelectExtent(minx, miny, maxx, maxy);
-            MoveMap(ext);
+            MoveMap(new Extent(exts.MinX, exts.MinY, exts.MaxX, exts.MaxY));
         }
 
         /// <summary>
         /// 指定ポイントがマップの中央に来る様にマップを移動します。
         /// </summary>
         /// <param name="ext"></param>
-        public void MoveMap(CellSelectExtent ext)
+        public void MoveMap(Extent ext)
         {
             var currentView = Map.ViewExtents;
             // An extent that is already fully visible leaves the map unchanged.
@@ -1002,7 +996,7 @@ namespace CellSelect.Business
             }
             // First the map is only panned: the view keeps its current width and height and is
             // centred on the target extent.
-            var moveExt = new CellSelectExtent(
+            var moveExt = new Extent(
                 ext.Center.X - (currentView.Width / 2),
                 ext.Center.Y - (currentView.Height / 2),
                 ext.Center.X + (currentView.Width / 2),
@@ -1370,9 +1364,9 @@ namespace CellSelect.Business
         {
             // A null argument toggles the current state; a value sets it. The other Change...State
             // methods follow the same rule.
-            var changevalue = value ?? (bool?)(!Status.IsDrawLonLatLine);
-            Status.IsDrawLonLatLine = (bool)changevalue;
-            LonLatLineFunction.IsDrawLine = (bool)changevalue;
+            var changevalue = value ?? !Status.IsDrawLonLatLine;
+            Status.IsDrawLonLatLine = changevalue;
+            LonLatLineFunction.IsDrawLine = changevalue;
         }
 
         /// <summary>
@@ -1391,11 +1385,10 @@ namespace CellSelect.Business
         /// </summary>
         public void DisplayAllMap()
         {
-            var ext = getDefaultViewExtent();
-            Map.ViewExtents = ext;
+            Map.ViewExtents = getDefaultViewExtent();
         }
 
-        private CellSelectExtent getDefaultViewExtent()
+        private Extent getDefaultViewExtent()
         {
             // The default view covers longitude 122 to 153 and latitude 18 to 50. The values are
             // given as WGS84 degrees in x,y order.
@@ -1407,8 +1400,7 @@ namespace CellSelect.Business
             // Both corner points are reprojected in place to Web Mercator, the map's projection.
             // The array then holds minx, miny, maxx, maxy for the Extent constructor.
             Reproject.ReprojectPoints(latlng, null, ProjectionUtil.WGS84, ProjectionUtil.WebMerc, 0, 2);
-            var defaultExt = new CellSelectExtent(latlng);
-            return defaultExt;
+            return new Extent(latlng);
         }
 
         /// <summary>
@@ -1417,8 +1409,8 @@ namespace CellSelect.Business
         /// <param name="value"></param>
         public void ChangeOfflineModeState(bool? value = null)
         {
-            var changevalue = value ?? (bool?)(!Status.IsOfflineMode);
-            Status.IsOfflineMode = (bool)changevalue;
+            var changevalue = value ?? !Status.IsOfflineMode;
+            Status.IsOfflineMode = changevalue;
             if (Status.IsOfflineMode)
             {
                 // Offline mode forces the local Shapefile base map, because the GSI and
@@ -1439,8 +1431,8 @@ namespace CellSelect.Business
         /// <param name="value"></param>
         public void ChangeGuideOnStartUpState(bool? value = null)
         {
-            var changevalue = value ?? (bool?)(!Status.IsAvoidStartupGuide);
-            Status.IsAvoidStartupGuide = (bool)changevalue;
+            var changevalue = value ?? !Status.IsAvoidStartupGuide;
+            Status.IsAvoidStartupGuide = changevalue;
         }
 
         /// <summary>
@@ -1449,8 +1441,8 @@ namespace CellSelect.Business
         /// <param name="value"></param>
         public void ChangeConfirmUpdateOnStartUpState(bool? value = null)
         {
-            var changevalue = value ?? (bool?)(!Status.IsAvoidConfirmUpdate);
-            Status.IsAvoidConfirmUpdate = (bool)changevalue;
+            var changevalue = value ?? !Status.IsAvoidConfirmUpdate;
+            Status.IsAvoidConfirmUpdate = changevalue;
         }
 
         /// <summary>
@@ -1459,10 +1451,10 @@ namespace CellSelect.Business
         /// <param name="value"></param>
         public void ChangeDrawCellInfoState(bool? value = null)
         {
-            var changevalue = value ?? (bool?)(!Status.IsDrawCellInfo);
-            Status.IsDrawCellInfo = (bool)changevalue;
+            var changevalue = value ?? !Status.IsDrawCellInfo;
+            Status.IsDrawCellInfo = changevalue;
 
-            ViewCellInfoFunction.IsDrawCellInfo = (bool)changevalue;
+            ViewCellInfoFunction.IsDrawCellInfo = changevalue;
         }
 
         /// <summary>
@@ -1471,10 +1463,10 @@ namespace CellSelect.Business
         /// <param name="value"></param>
         public void ChangeDrawHarborInfoState(bool? value = null)
         {
-            var changevalue = value ?? (bool?)(!Status.IsDrawHarborInfo);
-            Status.IsDrawHarborInfo = (bool)changevalue;
+            var changevalue = value ?? !Status.IsDrawHarborInfo;
+            Status.IsDrawHarborInfo = changevalue;
 
-            ViewHarborInfoFunction.IsDrawHarborInfo = (bool)changevalue;
+            ViewHarborInfoFunction.IsDrawHarborInfo = changevalue;
         }
 
         /// <summary>
@@ -1534,8 +1526,7 @@ namespace CellSelect.Business
         /// <returns>(住所データオブジェクトを格納したリストを返す。HTMLファイルのパースに失敗したら0件の空リスト)</returns>
         public async Task<IEnumerable<object[]>> GetSearchAddressResultAsync(string keyword)
         {
-            IEnumerable<object[]> addresses = await _netAccessBusiness.GetSearchAddressResultAsync(keyword);
-            return addresses;
+            return await _netAccessBusiness.GetSearchAddressResultAsync(keyword);
         }
 
         /// <summary>

@@ -90,7 +90,7 @@ namespace CellSelect.Business.ModeSelect
         IList<string> getCellNameList(List<Tuple<string, int>> chartNoSet, ChartSearchMode mode)
         {
             var storage = _mainBusiness.Storage;
-            var cellDict = _mainBusiness.Status.CellDict.Values;
+            var cells = _mainBusiness.Status.CellDict.Values;
             var cellNameList = new List<string>();
 
             // 現在選択中の海図を取得
@@ -106,7 +106,7 @@ namespace CellSelect.Business.ModeSelect
                         break;
                     case ChartSearchMode.CellLevel:
                         // CELLが海図再外接矩形に含まれているならCELLを追加
-                        cellNameList.AddRange(cellDict.Where(i => i.GetOriginalExtent().Intersects(chart.GetExtent())).Select(i => i.CellName).ToList());
+                        cellNameList.AddRange(cells.Where(i => i.GetOriginalExtent().Intersects(chart.GetExtent())).Select(i => i.CellName).ToList());
                         break;
                 }
             }
@@ -135,10 +135,10 @@ namespace CellSelect.Business.ModeSelect
             _mainBusiness.ClearSelectionFromCellList();
 
             // CELL名リストを取得
-            var gg = getCellNameList(chartNoSet, mode);
+            var cellNameList = getCellNameList(chartNoSet, mode);
 
             // CELLを変更
-            _mainBusiness.ChangeCurrentCells(gg);
+            _mainBusiness.ChangeCurrentCells(cellNameList);
         }
 
         /// <summary>
@@ -182,16 +182,16 @@ namespace CellSelect.Business.ModeSelect
             // The region is the union of the chart's cell extents, and cells missing from CellDict
             // are skipped. Extents (0,0)-(2,2) and (1,-1)-(3,1) give (0,-1)-(3,2). If no cell is
             // found, MoveMap gets null.
-            foreach (var data in storage.ChartDataDictionary.Values
+            foreach (var cellName in storage.ChartDataDictionary.Values
                 .Where(cd => cd.ChartNo == chartNo && cd.SubNo == subNo)
                 .Select(cd => cd.CellList).First())
             {
-                if (!status.CellDict.ContainsKey(data))
+                if (!status.CellDict.ContainsKey(cellName))
                 {
                     continue;
                 }
 
-                var extent = status.CellDict[data].GetExtent();
+                var extent = status.CellDict[cellName].GetExtent();
 
                 if (regionExtent == (DotSpatial.Data.Extent)null)
                 {

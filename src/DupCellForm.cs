@@ -60,8 +60,6 @@ namespace CellSelect
             // hidden.
             if (this.Visible)
             {
-                Cursor tmp = Cursor.Current;
-
                 Cursor.Current = Cursors.WaitCursor;
                 changeFontSize(_business.FontSize);
                 _business.SetUpCells();

@@ -67,16 +67,16 @@ namespace CellSelect
             
             // The resource text takes the saved file path in its {0} placeholder, so users see
             // where the file went.
-            var guideMsg1 = string.Format(OrderGuideStrings.OrderGuideUserNewOrder,_filePath);
-            var guideMsg2 = OrderGuideStrings.JhaUrlLabel;
+            var newOrderGuide = string.Format(OrderGuideStrings.OrderGuideUserNewOrder,_filePath);
+            var newOrderUrlLabel = OrderGuideStrings.JhaUrlLabel;
             // The language mode picks which environment key supplies the order link; the update
             // link uses one key for both languages.
-            var guideMsg3 = _storage.SetEnvData[_status.IsEnglishMode ? "JHA_URL_EN" : "JHA_URL_JP"];
-            var guideMsg4 = string.Format(OrderGuideStrings.OrderGuideUserUpdate,_filePath);
-            var guideMsg5 = OrderGuideStrings.EncSupportUrlLabel;
-            var guideMsg6 = _storage.SetEnvData["ENC_SUPPORT_URL"];
+            var newOrderUrl = _storage.SetEnvData[_status.IsEnglishMode ? "JHA_URL_EN" : "JHA_URL_JP"];
+            var updateGuide = string.Format(OrderGuideStrings.OrderGuideUserUpdate,_filePath);
+            var updateUrlLabel = OrderGuideStrings.EncSupportUrlLabel;
+            var updateUrl = _storage.SetEnvData["ENC_SUPPORT_URL"];
 
-            updateView(guideMsg1, guideMsg2, guideMsg3, guideMsg4, guideMsg5, guideMsg6);
+            updateView(newOrderGuide, newOrderUrlLabel, newOrderUrl, updateGuide, updateUrlLabel, updateUrl);
         }
 
 

@@ -115,8 +115,8 @@ namespace CellSelect.CellSelectUserControl
             {
                 // These are current grid row positions. They follow whatever order the user has
                 // sorted the grid into.
-                var index = this.getCheckedIndexList();
-                this._business?.ChangeSelect(index);
+                var checkedIndexList = this.getCheckedIndexList();
+                this._business?.ChangeSelect(checkedIndexList);
 
                 this.setCheckSelectAllCellCheckBox();
             }
@@ -170,8 +170,8 @@ namespace CellSelect.CellSelectUserControl
                 if (this.checkAllCellCheckBox.Checked)
                 {   // 全てをチェックを入れた状態でセルを選択
                     this.setCheckAll(true);
-                    var index = this.getCheckedIndexList();
-                    this._business?.ChangeSelect(index);
+                    var checkedIndexList = this.getCheckedIndexList();
+                    this._business?.ChangeSelect(checkedIndexList);
                 }
                 else
                 {
@@ -205,8 +205,8 @@ namespace CellSelect.CellSelectUserControl
             }
             this.cellListInTheCartDataGridView.CellValueChanged += this.cellListInTheCartDataGridView_CellValueChanged;
 
-            var index = this.getCheckedIndexList();
-            this._business?.ChangeSelect(index);
+            var checkedIndexList = this.getCheckedIndexList();
+            this._business?.ChangeSelect(checkedIndexList);
 
             this.setCheckSelectAllCellCheckBox();
         }

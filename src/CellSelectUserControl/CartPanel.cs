@@ -500,11 +500,9 @@ namespace CellSelect.CellSelectUserControl
 
             if (this.cellListInTheCartDataGridView.RowCount != 0)
             {
-                var grid = this.cellListInTheCartDataGridView;
-
                 // Detached so syncing the box does not run the select-all logic.
                 this.checkAllCellCheckBox.CheckedChanged -= this.checkAllCellCheckBox_CheckedChanged;
-                this.checkAllCellCheckBox.Checked = grid.RowCount == this.getCheckedIndexList().Count();
+                this.checkAllCellCheckBox.Checked = this.cellListInTheCartDataGridView.RowCount == this.getCheckedIndexList().Count();
                 this.checkAllCellCheckBox.CheckedChanged += this.checkAllCellCheckBox_CheckedChanged;
             }
             else

@@ -142,11 +142,10 @@ namespace CellSelect.CellSelectUserControl
 
             if (cellListDataGridView.RowCount != 0)
             {
-                var dataGridView = cellListDataGridView;
                 // The handler is detached so that syncing the box to the rows does not tick or
                 // untick every row.
                 this.selectAllCellCheckBox.CheckedChanged -= new System.EventHandler(this.selectAllCellCheckBox_CheckedChanged);
-                this.selectAllCellCheckBox.Checked = dataGridView.RowCount == getCheckedIndexList().Count;
+                this.selectAllCellCheckBox.Checked = cellListDataGridView.RowCount == getCheckedIndexList().Count;
                 this.selectAllCellCheckBox.CheckedChanged += new System.EventHandler(this.selectAllCellCheckBox_CheckedChanged);
             }
             else

@@ -203,9 +203,9 @@ namespace CellSelect.CellSelectUserControl
             // AutoCheck is off, so Checked still holds the old state, and the inverted value is
             // the state being requested. The box changes only when
             // CellListPutInPanelCellLevelCheckedChange is called.
-            var checkFlag = cb.Checked ? false : true;
+            var visible = cb.Checked ? false : true;
             // The index is passed one-based, so index 0 is sent as 1.
-            _business.UpdateCellLevel(index + 1, checkFlag);
+            _business.UpdateCellLevel(index + 1, visible);
         }
 
         /// <summary>

@@ -426,19 +426,19 @@ namespace CellSelect
         /// </summary>
         public void RefreshDisplayMenuItem( )
         {
-            var s = _mainFormControlsBiz.Status;
+            var status = _mainFormControlsBiz.Status;
 
             RefreshFontSizeMenuItem();
-            displayAreaToolStripMenuItem.Checked = s.AreaVisible;
-            displayCellNameToolStripMenuItem.Checked = s.IsDrawCellInfo;
-            displayHarborNameToolStripMenuItem.Checked = s.IsDrawHarborInfo;
-            displayLonLatLineToolStripMenuItem.Checked = s.IsDrawLonLatLine;
+            displayAreaToolStripMenuItem.Checked = status.AreaVisible;
+            displayCellNameToolStripMenuItem.Checked = status.IsDrawCellInfo;
+            displayHarborNameToolStripMenuItem.Checked = status.IsDrawHarborInfo;
+            displayLonLatLineToolStripMenuItem.Checked = status.IsDrawLonLatLine;
 
-            areaCheckBox.Checked = s.AreaVisible;
+            areaCheckBox.Checked = status.AreaVisible;
             areaCheckBox.Image = areaCheckBox.Checked ? _checkedImage : _uncheckedImage;
-            datasetNameCheckBox.Checked = s.IsDrawCellInfo;
+            datasetNameCheckBox.Checked = status.IsDrawCellInfo;
             datasetNameCheckBox.Image = datasetNameCheckBox.Checked ? _checkedImage : _uncheckedImage;
-            harborNameCheckBox.Checked = s.IsDrawHarborInfo;
+            harborNameCheckBox.Checked = status.IsDrawHarborInfo;
             harborNameCheckBox.Image = harborNameCheckBox.Checked ? _checkedImage : _uncheckedImage;
         }
 
@@ -509,11 +509,11 @@ namespace CellSelect
         /// </summary>
         public void RefreshSettingsMenuItem()
         {
-            var s = _mainFormControlsBiz.Status;
+            var status = _mainFormControlsBiz.Status;
 
-            offlineModeToolStripMenuItem.Checked = s.IsOfflineMode;
-            showGuideOnStartUpToolStripMenuItem.Checked = !s.IsAvoidStartupGuide;
-            checkUpdateOnStartUpToolStripMenuItem.Checked = !s.IsAvoidConfirmUpdate;
+            offlineModeToolStripMenuItem.Checked = status.IsOfflineMode;
+            showGuideOnStartUpToolStripMenuItem.Checked = !status.IsAvoidStartupGuide;
+            checkUpdateOnStartUpToolStripMenuItem.Checked = !status.IsAvoidConfirmUpdate;
         }
 
 
@@ -1073,11 +1073,11 @@ namespace CellSelect
 
         private void settingsToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
-            var s = _mainFormControlsBiz.Status;
+            var status = _mainFormControlsBiz.Status;
 
-            offlineModeToolStripMenuItem.Checked = s.IsOfflineMode;
-            showGuideOnStartUpToolStripMenuItem.Checked = !s.IsAvoidStartupGuide;
-            checkUpdateOnStartUpToolStripMenuItem.Checked = !s.IsAvoidConfirmUpdate;
+            offlineModeToolStripMenuItem.Checked = status.IsOfflineMode;
+            showGuideOnStartUpToolStripMenuItem.Checked = !status.IsAvoidStartupGuide;
+            checkUpdateOnStartUpToolStripMenuItem.Checked = !status.IsAvoidConfirmUpdate;
         }
 
         /// <summary>

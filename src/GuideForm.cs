@@ -31,9 +31,9 @@ namespace CellSelect {
             GuideTitleLabel.Text = data.Title;
             GuideText.Text = "";
 
-            foreach(var str in data.Guides) {
+            foreach(var line in data.Guides) {
                 //一行ごとに改行文字を付けて追加する。
-                GuideText.Text += str + "\n";
+                GuideText.Text += line + "\n";
             }
 
             // The image's own size is kept so every resize refits from the true aspect ratio, not
@@ -138,9 +138,9 @@ namespace CellSelect {
 
         private void EnlargeButton_Click(object sender, EventArgs e)
         {
-            GuideImageForm f = new GuideImageForm(GuidePictureBox.Image);
-            f.ShowDialog(this);
-            f.Dispose();
+            GuideImageForm imageForm = new GuideImageForm(GuidePictureBox.Image);
+            imageForm.ShowDialog(this);
+            imageForm.Dispose();
         }
 
         private void GuideForm_Resize(object sender, EventArgs e)

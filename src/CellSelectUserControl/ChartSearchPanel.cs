@@ -261,9 +261,9 @@ namespace CellSelect.CellSelectUserControl
         {
             StopDataGridEvent();
 
-            foreach (DataGridViewRow r in chartListDataGridView.Rows)
+            foreach (DataGridViewRow row in chartListDataGridView.Rows)
             {
-                r.Cells[0].Value = false;
+                row.Cells[0].Value = false;
             }
 
             chartListDataGridView.ClearSelection();
@@ -300,8 +300,8 @@ namespace CellSelect.CellSelectUserControl
 
         private void HelpChartSearchButton_Click(object sender, EventArgs e)
         {
-            var b = this.Business as ChartSearchBusiness;
-            b.ShowGuide();
+            var chartSearchBusiness = this.Business as ChartSearchBusiness;
+            chartSearchBusiness.ShowGuide();
         }
 
         public void ClearSelection()

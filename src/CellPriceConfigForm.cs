@@ -118,10 +118,10 @@ namespace CellSelect
                 writer.WriteLine(storage.Tax);
                 foreach (var country in storage.CellPriceDictionary.Values)
                 {
-                    foreach (var p in country.CellPriceList)
+                    foreach (var cellPrice in country.CellPriceList)
                     {
-                        var data = new object[] { country.CountryName, p.Order, p.TitleJ, p.TitleE, p.InstitutionFlag, p.UpdatePriceFlag, p.SetPriceFlag, p.CellSize }
-                            .Concat(p.CellPrices.Cast<object>());
+                        var data = new object[] { country.CountryName, cellPrice.Order, cellPrice.TitleJ, cellPrice.TitleE, cellPrice.InstitutionFlag, cellPrice.UpdatePriceFlag, cellPrice.SetPriceFlag, cellPrice.CellSize }
+                            .Concat(cellPrice.CellPrices.Cast<object>());
                         writer.WriteLine(string.Join(",", data));
                     }
                 }

@@ -142,11 +142,10 @@ namespace CellSelect.CellSelectUserControl
 
             if (cellListDataGridView.RowCount != 0)
             {
-                var dataGridView = cellListDataGridView;
                 // The handler is detached so that syncing the box to the rows does not tick or
                 // untick every row.
                 this.selectAllCellCheckBox.CheckedChanged -= new System.EventHandler(this.selectAllCellCheckBox_CheckedChanged);
-                this.selectAllCellCheckBox.Checked = dataGridView.RowCount == getCheckedIndexList().Count;
+                this.selectAllCellCheckBox.Checked = cellListDataGridView.RowCount == getCheckedIndexList().Count;
                 this.selectAllCellCheckBox.CheckedChanged += new System.EventHandler(this.selectAllCellCheckBox_CheckedChanged);
             }
             else
@@ -204,9 +203,9 @@ namespace CellSelect.CellSelectUserControl
             // AutoCheck is off, so Checked still holds the old state, and the inverted value is
             // the state being requested. The box changes only when
             // CellListPutInPanelCellLevelCheckedChange is called.
-            var checkFlag = cb.Checked ? false : true;
+            var visible = cb.Checked ? false : true;
             // The index is passed one-based, so index 0 is sent as 1.
-            _business.UpdateCellLevel(index + 1, checkFlag);
+            _business.UpdateCellLevel(index + 1, visible);
         }
 
         /// <summary>

@@ -83,19 +83,19 @@ namespace CellSelect.Readers
             try
             {
                 // ファイルの文字コード UTF-8
-                var enc = Encoding.UTF8;
+                var utf8 = Encoding.UTF8;
                 // 文字列の文字コード shift_jis
-                Encoding enc2 = Encoding.GetEncoding("shift_jis");
+                Encoding shiftJis = Encoding.GetEncoding("shift_jis");
 
                 // UTF-8文字列をBYTEデータに
-                var strBytes = enc.GetBytes(line);
+                var utf8Bytes = utf8.GetBytes(line);
                 // UTF-8からShift-JIS文字列のBYTEデータに変換
-                var strBytes2 = Encoding.Convert(enc, enc2, strBytes);
+                var shiftJisBytes = Encoding.Convert(utf8, shiftJis, utf8Bytes);
                 // Shift-JIS文字列のBYTEデータを文字列に変換
-                string strStr2 = enc2.GetString(strBytes2);
+                string shiftJisText = shiftJis.GetString(shiftJisBytes);
 
                 //全角英数字を半角英数字へ変換
-                string strChartNo = Kana.ToHankaku(strStr2);
+                string strChartNo = Kana.ToHankaku(shiftJisText);
                 //小文字を大文字へ変換
                 strChartNo = strChartNo.ToUpper();
 

@@ -174,14 +174,14 @@ namespace CellSelect.Functions
         {
             // Both parts truncate toward zero; 35.25 gives "35°15′", and whole degrees show no
             // minutes.
-            var odo = Math.Truncate(value);
-            var dun = Math.Truncate((value - odo) * 60);
-            var rtVal = $"{odo}°";
+            var degrees = Math.Truncate(value);
+            var minutes = Math.Truncate((value - degrees) * 60);
+            var text = $"{degrees}°";
 
-            if (dun != 0)
-                rtVal += $"{dun}′";
+            if (minutes != 0)
+                text += $"{minutes}′";
 
-            return rtVal;
+            return text;
         }
 
         private double getLonLatDiff()

@@ -391,8 +391,8 @@ namespace CellSelect.Functions
                 {
                     for (int shp = 0; shp < _featureSet.Features[0].BasicGeometry.NumGeometries; shp++)
                     {
-                        var bgmtry = _featureSet.Features[0].BasicGeometry.GetBasicGeometryN(shp);
-                        var vertices = bgmtry.Coordinates;
+                        var geometry = _featureSet.Features[0].BasicGeometry.GetBasicGeometryN(shp);
+                        var vertices = geometry.Coordinates;
 
                         for (int vert = 0; vert < vertices.Count; vert++)
                         {
@@ -433,9 +433,9 @@ namespace CellSelect.Functions
                                 // The midpoint is inserted at i+1 and the feature's geometry is
                                 // replaced with a new LineString. _dragCoord is that inserted
                                 // Coordinate object, so later moves edit it directly.
-                                var tmpList = new List<Coordinate>(bgmtry.Coordinates);
-                                tmpList.Insert(i + 1, v);
-                                var newLs = new LineString(tmpList.ToArray());
+                                var coordinates = new List<Coordinate>(geometry.Coordinates);
+                                coordinates.Insert(i + 1, v);
+                                var newLs = new LineString(coordinates.ToArray());
                                 _featureSet.Features[0].BasicGeometry = newLs;
                                 _dragging = true;
                                 _dragCoord = v;

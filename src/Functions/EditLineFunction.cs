@@ -435,8 +435,7 @@ namespace CellSelect.Functions
                                 // Coordinate object, so later moves edit it directly.
                                 var coordinates = new List<Coordinate>(geometry.Coordinates);
                                 coordinates.Insert(i + 1, v);
-                                var newLs = new LineString(coordinates.ToArray());
-                                _featureSet.Features[0].BasicGeometry = newLs;
+                                _featureSet.Features[0].BasicGeometry = new LineString(coordinates.ToArray());
                                 _dragging = true;
                                 _dragCoord = v;
                                 _previousPoint = start;

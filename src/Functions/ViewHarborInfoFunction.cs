@@ -94,9 +94,9 @@ namespace CellSelect.Functions
                     var harborData = dictItem.Value;
                     // ReprojectPoints reads x before y, so longitude comes first. The array is
                     // converted in place from WGS84 to EPSG:3857, one point starting at index 0.
-                    double[] latLon = { harborData.Lon, harborData.Lat };
-                    Reproject.ReprojectPoints(latLon, null, KnownCoordinateSystems.Geographic.World.WGS1984, ProjectionInfo.FromEpsgCode(3857), 0, 1);
-                    var pt = Map.ProjToPixel(new Coordinate(latLon));
+                    double[] lonLat = { harborData.Lon, harborData.Lat };
+                    Reproject.ReprojectPoints(lonLat, null, KnownCoordinateSystems.Geographic.World.WGS1984, ProjectionInfo.FromEpsgCode(3857), 0, 1);
+                    var pt = Map.ProjToPixel(new Coordinate(lonLat));
                     // Only the exact "ja" UI culture shows Name; every other culture shows ReadE.
                     if(Thread.CurrentThread.CurrentUICulture.Name == "ja")
                     {

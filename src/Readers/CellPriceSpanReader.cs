@@ -38,13 +38,13 @@ namespace CellSelect.Readers
                             // Only the first non-blank, non-comment line is used; later lines are
                             // ignored. The number of values sets how many price columns
                             // CellPrice.csv must have.
-                            var codes = line.Split(',');
-                            foreach (var cdstr in codes)
+                            var spans = line.Split(',');
+                            foreach (var span in spans)
                             {
                                 // Values are appended to the existing list. If a value fails to
                                 // parse, the values before it on the line stay in the list and the
                                 // read returns false.
-                                storage.CellPriceSpanList.Add(int.Parse(cdstr));
+                                storage.CellPriceSpanList.Add(int.Parse(span));
                             }
                             break;
                         }

@@ -24,14 +24,14 @@ namespace CellSelect.Readers
 
             while (!tr.EndOfStream)
             {
-                var s = tr.ReadLine();
+                var line = tr.ReadLine();
 
-                if (!(string.IsNullOrWhiteSpace(s) || s[0] == '#'))
+                if (!(string.IsNullOrWhiteSpace(line) || line[0] == '#'))
                 {
-                    var line = s.Split(new char[] { ',' });
-                    if (line.Length >= 2)
+                    var columns = line.Split(new char[] { ',' });
+                    if (columns.Length >= 2)
                     {
-                        data[line[0]] = line[1];
+                        data[columns[0]] = columns[1];
                     }
                 }
             }

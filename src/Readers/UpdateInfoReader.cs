@@ -53,12 +53,12 @@ namespace CellSelect.Readers
                     {
                         // A key line without a comma throws, and the whole read returns null. A
                         // key that is repeated takes its last value.
-                        var line = tr.ReadLine().Split(new char[] { ',' });
+                        var columns = tr.ReadLine().Split(new char[] { ',' });
 
-                        if (line[0].Equals("APPVERSION"))
-                            appVersion = int.Parse(line[1]);
-                        else if (line[0].Equals("CELLVERSION"))
-                            cellVersion = int.Parse(line[1]);
+                        if (columns[0].Equals("APPVERSION"))
+                            appVersion = int.Parse(columns[1]);
+                        else if (columns[0].Equals("CELLVERSION"))
+                            cellVersion = int.Parse(columns[1]);
                     }
                 }
 

@@ -125,7 +125,7 @@ namespace CellSelect.Readers
                     double[] lonLat = new double[] { longitude, latitude };
                     // 地球の表面が球体でなく楕円であることを考慮した変換
                     Reproject.ReprojectPoints(lonLat,
-                        (double[])null,
+                        null,
                         KnownCoordinateSystems.Geographic.World.WGS1984,
                         ProjectionInfo.FromEpsgCode(3857),
                         0, 1);

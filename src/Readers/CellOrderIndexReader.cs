@@ -67,7 +67,7 @@ namespace CellSelect.Readers
                 var orgRangeValues = cellInfo.OrginalRange.GetValues();
 
                 Reproject.ReprojectPoints(orgRangeValues,
-                    (double[])null,
+                    null,
                     KnownCoordinateSystems.Geographic.World.WGS1984,
                     ProjectionInfo.FromEpsgCode(3857),
                     0, 2);

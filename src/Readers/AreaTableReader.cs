@@ -60,7 +60,7 @@ namespace CellSelect.Readers
                 // データ始点フラグ ONで始点として処理を行う
                 bool isStart = true;
                 // 座標データ 個数
-                int point = 0;
+                int pointCount = 0;
                 // 緯度
                 double latitude = 0;
                 // 経度 ONで経度のデータとして受取る
@@ -96,9 +96,9 @@ namespace CellSelect.Readers
                         // because the first point must be repeated as the last.
                         coodinateDatas = new List<Coordinate>();
                         // 座標取得個数
-                        var res = int.TryParse(data[i++], out point);
+                        var isNumber = int.TryParse(data[i++], out pointCount);
                         // 4座標未満の場合はエラー
-                        if (res == false || point < 4)
+                        if (isNumber == false || pointCount < 4)
                         {
                             warn = string.Format(MaintenanceString.NumberOfThePointIsWrong, line);
                             return null;
@@ -138,7 +138,7 @@ namespace CellSelect.Readers
                     isLongitude = false;
 
                     // 座標の個数を満たした場合
-                    if (coodinateDatas.Count >= point)
+                    if (coodinateDatas.Count >= pointCount)
                     {
                         // 始点と終点の座標が違ったら
                         if (!coodinateDatas[0].Equals(coodinateDatas[coodinateDatas.Count - 1]))

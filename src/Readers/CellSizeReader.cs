@@ -70,13 +70,13 @@ namespace CellSelect.Readers
                         if (!(string.IsNullOrWhiteSpace(line) || line[0] == '#'))
                         {
                             string dataWarn = string.Empty;
-                            var cellSizeDatas = lineToCellSize(line, out dataWarn);
+                            var cellSize = lineToCellSize(line, out dataWarn);
 
-                            if (cellSizeDatas != null)
+                            if (cellSize != null)
                             {
                                 // A repeated dataset name makes Add throw and ends the whole read
                                 // with false, keeping earlier rows.
-                                storage.CellSizeDictionary.Add(cellSizeDatas.DataSetName, cellSizeDatas);
+                                storage.CellSizeDictionary.Add(cellSize.DataSetName, cellSize);
                             }
                             else
                             {

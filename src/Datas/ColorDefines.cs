@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using CellSelect.Constants;
 
 namespace CellSelect.Datas
 {
@@ -42,7 +43,7 @@ namespace CellSelect.Datas
 
         private static List<Color> sameColors(Color color)
         {
-            return Enumerable.Repeat(color, 6).ToList();
+            return Enumerable.Repeat(color, CellSelectConstants.CELL_LEVEL_MAX).ToList();
         }
     }
 }

@@ -229,13 +229,13 @@ namespace CellSelect.Functions
 
                     if (_previousPoint != null)
                     {
-                        Point old = e.GeoGraphics.ProjToPixel(_previousPoint);
-                        e.Graphics.DrawLine(p, old, pt);
+                        Point previous = e.GeoGraphics.ProjToPixel(_previousPoint);
+                        e.Graphics.DrawLine(p, previous, pt);
                     }
                     if (_nextPoint != null)
                     {
-                        Point old = e.GeoGraphics.ProjToPixel(_nextPoint);
-                        e.Graphics.DrawLine(p, pt, old);
+                        Point next = e.GeoGraphics.ProjToPixel(_nextPoint);
+                        e.Graphics.DrawLine(p, pt, next);
                     }
                     p.Dispose();
                 }

@@ -229,13 +229,13 @@ namespace CellSelect.Functions
 
                     if (_previousPoint != null)
                     {
-                        Point old = e.GeoGraphics.ProjToPixel(_previousPoint);
-                        e.Graphics.DrawLine(p, old, pt);
+                        Point previous = e.GeoGraphics.ProjToPixel(_previousPoint);
+                        e.Graphics.DrawLine(p, previous, pt);
                     }
                     if (_nextPoint != null)
                     {
-                        Point old = e.GeoGraphics.ProjToPixel(_nextPoint);
-                        e.Graphics.DrawLine(p, pt, old);
+                        Point next = e.GeoGraphics.ProjToPixel(_nextPoint);
+                        e.Graphics.DrawLine(p, pt, next);
                     }
                     p.Dispose();
                 }
@@ -391,8 +391,8 @@ namespace CellSelect.Functions
                 {
                     for (int shp = 0; shp < _featureSet.Features[0].BasicGeometry.NumGeometries; shp++)
                     {
-                        var bgmtry = _featureSet.Features[0].BasicGeometry.GetBasicGeometryN(shp);
-                        var vertices = bgmtry.Coordinates;
+                        var geometry = _featureSet.Features[0].BasicGeometry.GetBasicGeometryN(shp);
+                        var vertices = geometry.Coordinates;
 
                         for (int vert = 0; vert < vertices.Count; vert++)
                         {
@@ -433,10 +433,9 @@ namespace CellSelect.Functions
                                 // The midpoint is inserted at i+1 and the feature's geometry is
                                 // replaced with a new LineString. _dragCoord is that inserted
                                 // Coordinate object, so later moves edit it directly.
-                                var tmpList = new List<Coordinate>(bgmtry.Coordinates);
-                                tmpList.Insert(i + 1, v);
-                                var newLs = new LineString(tmpList.ToArray());
-                                _featureSet.Features[0].BasicGeometry = newLs;
+                                var coordinates = new List<Coordinate>(geometry.Coordinates);
+                                coordinates.Insert(i + 1, v);
+                                _featureSet.Features[0].BasicGeometry = new LineString(coordinates.ToArray());
                                 _dragging = true;
                                 _dragCoord = v;
                                 _previousPoint = start;
